@@ -1,0 +1,15 @@
+using System.Runtime.CompilerServices;
+using Microsoft.VisualC;
+
+namespace std
+{
+	[DebugInfoInPDB, MiscellaneousBits(64), NativeCppClass]
+	internal struct FixedBlock
+	{
+		[SpecialName]
+		public unsafe static void Assign(FixedBlock* s, FixedBlock* t)
+		{
+			Module1.lv(s, t);
+		}
+	}
+}
