@@ -23,8 +23,10 @@ internal unsafe partial class Module
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern sbyte* StringCStr(std.g* str);
 
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern void delete(void* ptr);
+    public static void delete(void* ptr)
+    {
+        Marshal.FreeHGlobal(new IntPtr(ptr));
+    }
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern void DeleteArray(void* ptr);
@@ -35,8 +37,10 @@ internal unsafe partial class Module
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SpecialName, SuppressUnmanagedCodeSecurity]
     public static extern CommsMessage_t* CommsMessageConstruct(CommsMessage_t* message);
 
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern void* @new(uint size);
+    public static void* @new(uint size)
+    {
+        return Marshal.AllocHGlobal((int)size).ToPointer();
+    }
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern void CommsMessageWrite(CommsMessage_t* message, int value);
@@ -340,6 +344,15 @@ internal unsafe partial class Module
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern CommsMessage_t* CommsClientSendRequest(CommsClient_t* client, CommsMessage_t* result, int messageType, CommsMessage_t* request);
 
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
+    public static extern CommsNet.Native.ClientHandlerImpl_t* fi(CommsNet.Native.ClientHandlerImpl_t* handlerImpl, CommsNet.ClientHandler handler);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
+    public static extern sbyte* ie(std.am.const_iterator _First, std.am.const_iterator _Last, sbyte* _Dest, std.d* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
+    public static extern void hf(std.am* vector);
+
     public static void* @new(uint __unnamed000, void* _Where)
     {
         return _Where;
@@ -385,7 +398,7 @@ internal unsafe partial class Module
         return s1;
     }
 
-    public static CommsServer_t.ClientHandler_t* ServerHandleConnection(CommsNet.a.ServerImpl_t* s1, CommsServer_t.ClientInfo_t* ClientInfo)
+    public static CommsServer_t.ClientHandler_t* ServerHandleConnection(CommsNet.Native.ServerImpl_t* s1, CommsServer_t.ClientInfo_t* ClientInfo)
     {
         CommsNet.Server.ClientInfo managedObject = new CommsNet.Server.ClientInfo();
         managedObject.m_ipAddressb1 = *(byte*)ClientInfo;
@@ -400,8 +413,8 @@ internal unsafe partial class Module
         {
             return null;
         }
-        CommsNet.a.ClientHandlerImpl_t* handlerImpl = (CommsNet.a.ClientHandlerImpl_t*)@new(8u);
-        CommsNet.a.ClientHandlerImpl_t* result;
+        CommsNet.Native.ClientHandlerImpl_t* handlerImpl = (CommsNet.Native.ClientHandlerImpl_t*)@new(8u);
+        CommsNet.Native.ClientHandlerImpl_t* result;
         bool flag = false;
         try
         {

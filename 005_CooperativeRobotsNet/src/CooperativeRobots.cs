@@ -87,7 +87,7 @@ namespace CooperativeRobotsNet
                     // Get the playing field limits
                     double maxX = 75;
                     double maxY = 75;
-                    controller.GetPlayingFieldSize(ref maxX, ref maxY);
+                    controller.GetPlayingFieldSize(out maxX, out maxY);
 
                     // Create my robot
                     int robotID = controller.CreateRobot();
@@ -256,7 +256,7 @@ namespace CooperativeRobotsNet
                     // Get the playing field limits
                     double maxX = 75;
                     double maxY = 75;
-                    controller.GetPlayingFieldSize(ref maxX, ref maxY);
+                    controller.GetPlayingFieldSize(out maxX, out maxY);
 
                     // Create my robot
                     int robotID = controller.CreateRobot();

@@ -19,7 +19,7 @@ namespace CommsNet
         public void __dtor()
         {
             GC.SuppressFinalize(this);
-            Finalize();
+            Dispose(false);
         }
     }
 }

@@ -47,6 +47,16 @@ namespace GraphicsServer
 		private System.ComponentModel.IContainer components;
 
 		/// <summary>
+		/// Constructor
+		/// </summary>
+		public FormMain()
+		{
+			InitializeComponent();
+			m_renderScale = 10.0;
+			userControlDisplay.MouseWheel += new System.Windows.Forms.MouseEventHandler(this.userControlDisplay_MouseWheel);
+		}
+
+		/// <summary>
 		/// Dispose of the form
 		/// </summary>
 		protected override void Dispose(
