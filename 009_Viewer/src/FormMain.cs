@@ -60,6 +60,15 @@ namespace Viewer
         private System.Windows.Forms.MenuItem menuItemViewFollowSelectedRobot;
         private System.ComponentModel.IContainer components;
 
+		public FormMain()
+		{
+			InitializeComponent();
+			m_listBoxIndexToRobotID = new Hashtable();
+			m_selectedRobotID = -1;
+			menuItemView2D_Click( this, EventArgs.Empty );
+			userControlDisplay.MouseWheel += new System.Windows.Forms.MouseEventHandler( this.userControlDisplay_MouseWheel );
+		}
+
 		protected override void Dispose( bool disposing )
 		{
 			if ( disposing && components != null )

@@ -10,7 +10,7 @@ namespace Viewer
 		public static IViewerDisplayFactory GetFactory(string filename, string typeName)
 		{
 			string executableName = Assembly.GetExecutingAssembly().GetModules()[0].FullyQualifiedName;
-			String path = executableName.Substring(0, executableName.LastIndexOf("\\"));
+			String path = executableName.Substring(0, executableName.LastIndexOf(System.IO.Path.DirectorySeparatorChar));
 			Assembly factoryAssembly = Assembly.LoadFile(path + "\\" + filename);
 			return factoryAssembly.CreateInstance(typeName) as IViewerDisplayFactory;
 		}

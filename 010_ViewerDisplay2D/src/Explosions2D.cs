@@ -27,11 +27,11 @@ namespace ViewerDisplay2D
 			int meanLife;
 			switch (type)
 			{
-				case Simulation.ExplosionType_e.SMALL_EXPLOSION:
+				case Simulation.ExplosionType_e.eMunitionDetonation:
 					particleCount = 20;
 					meanLife = 10000000; // 1 second
 					break;
-				case Simulation.ExplosionType_e.LARGE_EXPLOSION:
+				case Simulation.ExplosionType_e.eRobotDestruction:
 					particleCount = 80;
 					meanLife = 30000000; // 3 seconds
 					break;

@@ -13,6 +13,20 @@ namespace ViewerDisplay2D
 		private Bitmap m_backBuffer;
 		private Explosions2D m_explosions;
 
+		public Simulation2D(IViewerDisplayFactory factory, Control displayControl, double playingFieldWidth, double playingFieldHeight)
+			: base(factory, displayControl, playingFieldWidth, playingFieldHeight)
+		{
+			m_explosions = new Explosions2D();
+			CommonInitialisation();
+		}
+
+		public Simulation2D(IViewerDisplayFactory factory, Simulation simulation)
+			: base(factory, simulation)
+		{
+			m_explosions = new Explosions2D();
+			CommonInitialisation();
+		}
+
 		public override void Dispose(bool disposing) 
 		{
 			if (m_backBuffer != null)
@@ -28,6 +42,7 @@ namespace ViewerDisplay2D
 		{
 			m_renderOffset.X = m_displayControl.Width / 2;
 			m_renderOffset.Y = m_displayControl.Height / 2;
+			m_renderScale = System.Math.Max(4.0, 0.9 * System.Math.Min(m_displayControl.Width / m_playingFieldWidth, m_displayControl.Height / m_playingFieldHeight));
 		}
 
 		public override void AddNewExplosion(ExplosionType_e type, double positionX, double positionY)
