@@ -94,6 +94,52 @@ namespace ViewerDisplay3D
 		}
 
 		/// <summary>
+		/// Adds the particles of a new explosion at a point on the ground
+		/// </summary>
+		/// <param name="type">A munition detonation (small) or a robot destruction (large)</param>
+		/// <param name="positionX">X position</param>
+		/// <param name="positionY">Y position</param>
+		public void AddNewExplosion(ViewerDisplay.Simulation.ExplosionType_e type, double positionX, double positionY)
+		{
+			long now = System.DateTime.Now.Ticks;
+
+			int particleCount;
+			int meanLife;
+			switch (type)
+			{
+				case ViewerDisplay.Simulation.ExplosionType_e.eMunitionDetonation:
+					particleCount = 20;
+					meanLife = 10000000; // 1 second
+					break;
+				case ViewerDisplay.Simulation.ExplosionType_e.eRobotDestruction:
+					particleCount = 80;
+					meanLife = 30000000; // 3 seconds
+					break;
+				default:
+					throw new Exception("Invalid explosion type");
+			}
+
+			for (int i = 0; i < particleCount; ++i)
+			{
+				Particle particle = new Particle();
+				particle.m_startPosition = new Vector3((float)positionX, (float)positionY, 0f);
+
+				// A random direction above the ground (up is negative Z)
+				double angle = m_random.NextDouble() * 2.0 * Math.PI;
+				double elevation = m_random.NextDouble() * Math.PI / 2.0;
+				float speed = 1f + (float)m_random.NextDouble() * MAX_SPEED / 2f;
+				particle.m_velocity = new Vector3((float)(Math.Cos(angle) * Math.Cos(elevation)), (float)(Math.Sin(angle) * Math.Cos(elevation)), -(float)Math.Sin(elevation)) * speed;
+
+				particle.m_startTime = now;
+				particle.m_life = (meanLife / 2) + m_random.Next(meanLife / 2);
+
+				particle.m_colour = Color.FromArgb(255, 128 + m_random.Next(127), 0);
+
+				m_particles.Add(particle);
+			}
+		}
+
+		/// <summary>
 		/// Render all the explosions!
 		/// </summary>
 		/// <param name="device">An initialised DirectX device</param>

@@ -99,6 +99,34 @@ namespace ViewerDisplay3D
 		}
 
 		/// <summary>
+		/// Builds the vertex and index buffers, the texture and the material from the object's
+		/// description
+		/// </summary>
+		/// <param name="device">An initialised DX device</param>
+		/// <param name="textureManager">A texture manager</param>
+		public void Initialise(Device device, TextureManager textureManager)
+		{
+			FreeResources();
+
+			m_vertexBuffer = new VertexBuffer(typeof(CustomVertex.PositionNormalTextured), GetNumVertices(), device, Usage.WriteOnly, CustomVertex.PositionNormalTextured.Format, Pool.Managed);
+			CustomVertex.PositionNormalTextured[] vertices = (CustomVertex.PositionNormalTextured[])m_vertexBuffer.Lock(0, 0);
+			SetupVertices(vertices);
+			m_vertexBuffer.Unlock();
+
+			m_indexBuffer = new IndexBuffer(typeof(ushort), 3 * GetNumFaces(), device, Usage.WriteOnly, Pool.Managed);
+			ushort[] indices = (ushort[])m_indexBuffer.Lock(0, 0);
+			SetupIndices(indices);
+			m_indexBuffer.Unlock();
+
+			string textureFileName = GetTextureFileName();
+			m_texture = textureFileName != null ? textureManager.GetTexture(device, textureFileName) : null;
+
+			m_material = new Material();
+			m_material.Diffuse = GetColour();
+			m_material.Ambient = GetColour();
+		}
+
+		/// <summary>
 		/// Renders the object with the current world transform
 		/// </summary>
 		/// <param name="device">An initialised DX device</param>

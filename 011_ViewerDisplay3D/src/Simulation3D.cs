@@ -30,6 +30,18 @@ namespace ViewerDisplay3D
 		private Explosions3D m_explosions;
 
 		#region Initialise
+		public Simulation3D(IViewerDisplayFactory factory, Control displayControl, double playingFieldWidth, double playingFieldHeight)
+			: base(factory, displayControl, playingFieldWidth, playingFieldHeight)
+		{
+			m_explosions = new Explosions3D();
+			CommonInitialisation();
+		}
+		public Simulation3D(IViewerDisplayFactory factory, Simulation simulation)
+			: base(factory, simulation)
+		{
+			m_explosions = new Explosions3D();
+			CommonInitialisation();
+		}
 		public override void Dispose(bool disposing)
 		{
 			if (m_sceneObjectGround != null) { m_sceneObjectGround.Dispose(); m_sceneObjectGround = null; }

@@ -45,7 +45,7 @@ namespace ViewerDisplay3D
 		{
 			// Find out where to look for additional assemblies
 			string urlToLibrary = Assembly.GetExecutingAssembly().GetModules()[0].FullyQualifiedName;
-			string pathToLibrary = urlToLibrary.Substring(0, urlToLibrary.LastIndexOf("\\"));
+			string pathToLibrary = urlToLibrary.Substring(0, urlToLibrary.LastIndexOfAny(new char[] { '\\', System.IO.Path.DirectorySeparatorChar }));
 
 			// Find the name of the assembly
 			string assemblyName = args.Name.Substring(0, args.Name.IndexOf(","));
