@@ -1,8 +1,10 @@
+extern alias graphics_server;
 using System;
 using System.Drawing;
 using CommsNet;
 using VecNet;
 using Xunit;
+using GraphicsServer = graphics_server::GraphicsServer;
 
 namespace Tests
 {
