@@ -196,6 +196,8 @@ namespace GraphicsServer
 			{
 				// Get start details
 				formStart.ShowDialog( this );
+				// Under Mono the wheel stays with the closed dialog until the display takes the focus
+				userControlDisplay.Focus();
 				if( formStart.DialogResult == DialogResult.OK )
 				{
 					// Start server
