@@ -60,8 +60,7 @@ namespace Tests
                 TestSupport.WaitUntil(() => Math.Abs(hunter.GetOrientation() - bearing) < 1e-6);
                 Vec start = hunter.GetPosition();
                 hunter.SetThrottle(100.0);
-                TestSupport.WaitUntil(() => Distance(hunter.GetPosition(), targetPosition) < 8.0 || Distance(hunter.GetPosition(), start) > 1.0);
-                Assert.True(Distance(hunter.GetPosition(), start) > 0.0);
+                TestSupport.WaitUntil(() => Distance(hunter.GetPosition(), start) > 0.2);
                 TestSupport.WaitUntil(() => Distance(hunter.GetPosition(), targetPosition) < 8.0);
                 hunter.SetThrottle(0.0);
 

@@ -385,6 +385,7 @@ namespace ServerAdmin
 				m_saveFileDialogSaveResults.FileName = "results.html";
 				if (m_saveFileDialogSaveResults.ShowDialog() == DialogResult.Cancel)
 				{
+					m_timerUpdate.Enabled = true;
 					return;
 				}
 			
@@ -620,6 +621,7 @@ namespace ServerAdmin
 						MessageBoxButtons.OKCancel, 
 						MessageBoxIcon.Warning) == DialogResult.Cancel)
 					{
+						m_timerUpdate.Enabled = true;
 						return;
 					}
 				}
