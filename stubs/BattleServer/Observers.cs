@@ -9,7 +9,53 @@ using CommsNet;
 
 namespace BattleServer
 {
-    public class ViewerHandler : ClientHandler
+    /// <summary>
+    /// A viewer or admin connection: it must authenticate with the server's password before any
+    /// other request, and each request is answered under the world's lock
+    /// </summary>
+    public abstract class PasswordProtectedHandler : ClientHandler
+    {
+        protected World m_world;
+        private int m_authenticateID;
+        private string m_password;
+        private bool m_authenticated = false;
+
+        protected PasswordProtectedHandler(World world, string password, int authenticateID)
+        {
+            m_world = world;
+            m_password = password;
+            m_authenticateID = authenticateID;
+        }
+
+        public Message HandleMessage(int messageID, Message request)
+        {
+            Message response = new Message();
+            lock (m_world)
+            {
+                if (messageID == m_authenticateID)
+                {
+                    m_authenticated = request.GetString() == m_password;
+                    response.AddString(m_authenticated ? "" : "Invalid password");
+                }
+                else if (!m_authenticated)
+                {
+                    throw new Exception("Not authenticated");
+                }
+                else if (!Answer(messageID, request, response))
+                {
+                    throw new Exception("Invalid message id " + messageID);
+                }
+            }
+            return response;
+        }
+
+        /// <summary>Answers an authenticated request; false for an unknown message id</summary>
+        protected abstract bool Answer(int messageID, Message request, Message response);
+
+        public abstract void Disconnected();
+    }
+
+    public class ViewerHandler : PasswordProtectedHandler
     {
         private enum ViewerMessageIDs_e
         {
@@ -24,18 +70,13 @@ namespace BattleServer
         private const int ENTERED = 0;
         private const int LEFT = 1;
 
-        private World m_world;
-        private string m_password;
-        private bool m_authenticated = false;
         private ArrayList m_messages = new ArrayList();
         private ArrayList m_lifetimeEvents = new ArrayList();
-        private Message m_explosions = new Message();
-        private int m_numExplosions = 0;
+        private ArrayList m_explosions = new ArrayList();
 
         public ViewerHandler(World world, string password)
+            : base(world, password, (int)ViewerMessageIDs_e.eAuthenticate)
         {
-            m_world = world;
-            m_password = password;
             lock (m_world)
             {
                 foreach (Robot robot in m_world.Robots.Values)
@@ -66,110 +107,91 @@ namespace BattleServer
 
         public void AddExplosion(double x, double y, int type)
         {
-            m_explosions.AddDouble(x);
-            m_explosions.AddDouble(y);
-            m_explosions.AddInt(type);
-            m_numExplosions++;
+            m_explosions.Add(new object[] { x, y, type });
         }
 
-        public Message HandleMessage(int messageID, Message request)
+        protected override bool Answer(int messageID, Message request, Message response)
         {
-            Message response = new Message();
-            lock (m_world)
+            switch ((ViewerMessageIDs_e)messageID)
             {
-                if (messageID == (int)ViewerMessageIDs_e.eAuthenticate)
-                {
-                    m_authenticated = request.GetString() == m_password;
-                    response.AddString(m_authenticated ? "" : "Invalid password");
-                    return response;
-                }
-                if (!m_authenticated)
-                {
-                    throw new Exception("Not authenticated");
-                }
-                switch ((ViewerMessageIDs_e)messageID)
-                {
-                    case ViewerMessageIDs_e.eGetStaticSimulationState:
-                        response.AddDouble(World.WIDTH);
-                        response.AddDouble(World.HEIGHT);
-                        break;
-                    case ViewerMessageIDs_e.eGetQueuedMessages:
-                        response.AddInt(m_messages.Count);
-                        foreach (string message in m_messages)
+                case ViewerMessageIDs_e.eGetStaticSimulationState:
+                    response.AddDouble(World.WIDTH);
+                    response.AddDouble(World.HEIGHT);
+                    break;
+                case ViewerMessageIDs_e.eGetQueuedMessages:
+                    response.AddInt(m_messages.Count);
+                    foreach (string message in m_messages)
+                    {
+                        response.AddString(message);
+                    }
+                    m_messages.Clear();
+                    break;
+                case ViewerMessageIDs_e.eGetQueuedRobotLifetimeEvents:
+                    response.AddInt(m_lifetimeEvents.Count);
+                    foreach (object[] lifetimeEvent in m_lifetimeEvents)
+                    {
+                        Robot robot = (Robot)lifetimeEvent[0];
+                        response.AddInt(robot.ID);
+                        response.AddInt((int)lifetimeEvent[1]);
+                        if ((int)lifetimeEvent[1] == ENTERED)
                         {
-                            response.AddString(message);
-                        }
-                        m_messages.Clear();
-                        break;
-                    case ViewerMessageIDs_e.eGetQueuedRobotLifetimeEvents:
-                        response.AddInt(m_lifetimeEvents.Count);
-                        foreach (object[] lifetimeEvent in m_lifetimeEvents)
-                        {
-                            Robot robot = (Robot)lifetimeEvent[0];
-                            response.AddInt(robot.ID);
-                            response.AddInt((int)lifetimeEvent[1]);
-                            if ((int)lifetimeEvent[1] == ENTERED)
-                            {
-                                response.AddString(robot.Name);
-                                response.AddString(robot.Owner);
-                                response.AddInt(robot.Colour);
-                                response.AddDouble(robot.SensorRange);
-                                response.AddDouble(World.Radians(robot.SensorBeamWidth));
-                                response.AddDouble(robot.BatteryCapacity);
-                            }
-                        }
-                        m_lifetimeEvents.Clear();
-                        break;
-                    case ViewerMessageIDs_e.eGetDynamicSimulationState:
-                        ArrayList robots = new ArrayList();
-                        foreach (Robot robot in m_world.Robots.Values)
-                        {
-                            if (robot.InSimulation)
-                            {
-                                robots.Add(robot);
-                            }
-                        }
-                        response.AddInt(robots.Count);
-                        foreach (Robot robot in robots)
-                        {
-                            response.AddInt(robot.ID);
-                            response.AddDouble(robot.Health);
-                            response.AddDouble(robot.X);
-                            response.AddDouble(robot.Y);
-                            response.AddDouble(robot.Orientation);
-                            response.AddDouble(robot.SensorOrientation);
+                            response.AddString(robot.Name);
+                            response.AddString(robot.Owner);
+                            response.AddInt(robot.Colour);
+                            response.AddDouble(robot.SensorRange);
+                            response.AddDouble(World.Radians(robot.SensorBeamWidth));
                             response.AddDouble(robot.BatteryCapacity);
-                            response.AddDouble(robot.TurretOrientation);
-                            response.AddInt(robot.Kills);
                         }
-                        response.AddInt(m_world.Munitions.Count);
-                        foreach (Munition munition in m_world.Munitions)
+                    }
+                    m_lifetimeEvents.Clear();
+                    break;
+                case ViewerMessageIDs_e.eGetDynamicSimulationState:
+                    ArrayList robots = new ArrayList();
+                    foreach (Robot robot in m_world.Robots.Values)
+                    {
+                        if (robot.InSimulation)
                         {
-                            response.AddDouble(munition.X);
-                            response.AddDouble(munition.Y);
-                            response.AddDouble(munition.Orientation);
+                            robots.Add(robot);
                         }
-                        break;
-                    case ViewerMessageIDs_e.eGetQueuedExplosions:
-                        response.AddInt(m_numExplosions);
-                        for (int i = 0; i < m_numExplosions; ++i)
-                        {
-                            response.AddDouble(m_explosions.GetDouble());
-                            response.AddDouble(m_explosions.GetDouble());
-                            response.AddInt(m_explosions.GetInt());
-                        }
-                        m_explosions.Dispose();
-                        m_explosions = new Message();
-                        m_numExplosions = 0;
-                        break;
-                    default:
-                        throw new Exception("Invalid message id " + messageID);
-                }
+                    }
+                    response.AddInt(robots.Count);
+                    foreach (Robot robot in robots)
+                    {
+                        response.AddInt(robot.ID);
+                        response.AddDouble(robot.Health);
+                        response.AddDouble(robot.X);
+                        response.AddDouble(robot.Y);
+                        response.AddDouble(robot.Orientation);
+                        response.AddDouble(robot.SensorOrientation);
+                        response.AddDouble(robot.BatteryCapacity);
+                        response.AddDouble(robot.TurretOrientation);
+                        response.AddInt(robot.Kills);
+                    }
+                    response.AddInt(m_world.Munitions.Count);
+                    foreach (Munition munition in m_world.Munitions)
+                    {
+                        response.AddDouble(munition.X);
+                        response.AddDouble(munition.Y);
+                        response.AddDouble(munition.Orientation);
+                    }
+                    break;
+                case ViewerMessageIDs_e.eGetQueuedExplosions:
+                    response.AddInt(m_explosions.Count);
+                    foreach (object[] explosion in m_explosions)
+                    {
+                        response.AddDouble((double)explosion[0]);
+                        response.AddDouble((double)explosion[1]);
+                        response.AddInt((int)explosion[2]);
+                    }
+                    m_explosions.Clear();
+                    break;
+                default:
+                    return false;
             }
-            return response;
+            return true;
         }
 
-        public void Disconnected()
+        public override void Disconnected()
         {
             lock (m_world)
             {
@@ -178,7 +200,7 @@ namespace BattleServer
         }
     }
 
-    public class AdminHandler : ClientHandler
+    public class AdminHandler : PasswordProtectedHandler
     {
         private enum AdminMessageIDs_e
         {
@@ -193,15 +215,11 @@ namespace BattleServer
         private const int CREATED = 0;
         private const int LEFT = 1;
 
-        private World m_world;
-        private string m_password;
-        private bool m_authenticated = false;
         private ArrayList m_lifetimeEvents = new ArrayList();
 
         public AdminHandler(World world, string password)
+            : base(world, password, (int)AdminMessageIDs_e.eAuthenticate)
         {
-            m_world = world;
-            m_password = password;
             lock (m_world)
             {
                 m_world.Admins.Add(this);
@@ -218,54 +236,40 @@ namespace BattleServer
             m_lifetimeEvents.Add(new int[] { robot.ID, LEFT });
         }
 
-        public Message HandleMessage(int messageID, Message request)
+        protected override bool Answer(int messageID, Message request, Message response)
         {
-            Message response = new Message();
-            lock (m_world)
+            switch ((AdminMessageIDs_e)messageID)
             {
-                if (messageID == (int)AdminMessageIDs_e.eAuthenticate)
-                {
-                    m_authenticated = request.GetString() == m_password;
-                    response.AddString(m_authenticated ? "" : "Invalid password");
-                    return response;
-                }
-                if (!m_authenticated)
-                {
-                    throw new Exception("Not authenticated");
-                }
-                switch ((AdminMessageIDs_e)messageID)
-                {
-                    case AdminMessageIDs_e.eGetSimulationMode:
-                        response.AddInt(m_world.SimulationMode);
-                        break;
-                    case AdminMessageIDs_e.eSetSimulationMode:
-                        m_world.SimulationMode = request.GetInt();
-                        break;
-                    case AdminMessageIDs_e.eGetQueuedRobotLifetimeEvents:
-                        response.AddInt(m_lifetimeEvents.Count);
-                        foreach (int[] lifetimeEvent in m_lifetimeEvents)
-                        {
-                            response.AddInt(lifetimeEvent[0]);
-                            response.AddInt(lifetimeEvent[1]);
-                        }
-                        m_lifetimeEvents.Clear();
-                        break;
-                    case AdminMessageIDs_e.eGetRobotDetails:
-                        Robot robot = GetRobot(request.GetInt());
-                        response.AddString(robot.Name);
-                        response.AddString(robot.Owner);
-                        break;
-                    case AdminMessageIDs_e.eGetRobotHealth:
-                        response.AddDouble(GetRobot(request.GetInt()).Health);
-                        break;
-                    default:
-                        throw new Exception("Invalid message id " + messageID);
-                }
+                case AdminMessageIDs_e.eGetSimulationMode:
+                    response.AddInt(m_world.SimulationMode);
+                    break;
+                case AdminMessageIDs_e.eSetSimulationMode:
+                    m_world.SimulationMode = request.GetInt();
+                    break;
+                case AdminMessageIDs_e.eGetQueuedRobotLifetimeEvents:
+                    response.AddInt(m_lifetimeEvents.Count);
+                    foreach (int[] lifetimeEvent in m_lifetimeEvents)
+                    {
+                        response.AddInt(lifetimeEvent[0]);
+                        response.AddInt(lifetimeEvent[1]);
+                    }
+                    m_lifetimeEvents.Clear();
+                    break;
+                case AdminMessageIDs_e.eGetRobotDetails:
+                    Robot robot = GetRobot(request.GetInt());
+                    response.AddString(robot.Name);
+                    response.AddString(robot.Owner);
+                    break;
+                case AdminMessageIDs_e.eGetRobotHealth:
+                    response.AddDouble(GetRobot(request.GetInt()).Health);
+                    break;
+                default:
+                    return false;
             }
-            return response;
+            return true;
         }
 
-        public void Disconnected()
+        public override void Disconnected()
         {
             lock (m_world)
             {
