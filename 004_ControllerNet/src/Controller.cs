@@ -234,10 +234,6 @@ namespace ControllerNet
 
         private Client GetClient()
         {
-            if (m_Controller == null)
-            {
-                throw new ObjectDisposedException("Controller");
-            }
             return (Client)GCHandle.FromIntPtr(m_Controller->m_client).Target;
         }
 

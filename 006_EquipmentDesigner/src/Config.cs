@@ -3,7 +3,6 @@
  * valid range and costs base + perUnit × value inside it, in the Equipment Designer's units; a
  * cost may be negative. The battle server prices purchases with the same rules.
  */
-using System;
 using System.Globalization;
 using System.IO;
 using System.Xml;
@@ -25,10 +24,6 @@ namespace EquipmentDesigner
             public Parameter(XmlElement parent, string name)
             {
                 XmlElement element = parent[name];
-                if (element == null)
-                {
-                    throw new Exception("Missing cost rule " + parent.Name + "." + name + " in " + FILE_NAME);
-                }
                 m_minimum = Read(element, "minimum");
                 m_maximum = Read(element, "maximum");
                 m_base = Read(element, "base");
@@ -145,22 +140,12 @@ namespace EquipmentDesigner
             XmlDocument document = new XmlDocument();
             document.Load(Path.Combine(Path.GetDirectoryName(typeof(Config).Assembly.Location), FILE_NAME));
             XmlElement root = document.DocumentElement;
-            Engine = new EngineRules(Component(root, "Engine"));
-            Sensor = new SensorRules(Component(root, "Sensor"));
-            Battery = new BatteryRules(Component(root, "Battery"));
-            Turret = new TurretRules(Component(root, "Turret"));
-            Weapon = new WeaponRules(Component(root, "Weapon"));
-            SolarPanel = new SolarPanelRules(Component(root, "SolarPanel"));
-        }
-
-        private static XmlElement Component(XmlElement root, string name)
-        {
-            XmlElement element = root[name];
-            if (element == null)
-            {
-                throw new Exception("Missing cost rules for " + name + " in " + FILE_NAME);
-            }
-            return element;
+            Engine = new EngineRules(root["Engine"]);
+            Sensor = new SensorRules(root["Sensor"]);
+            Battery = new BatteryRules(root["Battery"]);
+            Turret = new TurretRules(root["Turret"]);
+            Weapon = new WeaponRules(root["Weapon"]);
+            SolarPanel = new SolarPanelRules(root["SolarPanel"]);
         }
     }
 }

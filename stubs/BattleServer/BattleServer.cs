@@ -125,10 +125,6 @@ namespace BattleServer
                 }
                 if (id == ControllerMessageIDs_e.eCreateRobot)
                 {
-                    if (m_robot != null)
-                    {
-                        throw new Exception("Robot already created");
-                    }
                     m_robot = m_world.CreateRobot();
                     response.AddInt(m_robot.ID);
                     return response;
@@ -188,8 +184,6 @@ namespace BattleServer
                         double turretTurningSpeed = request.GetDouble();
                         Purchase("Turret", new Config.Parameter[] { config.Turret.MovementRange, config.Turret.TurningSpeed },
                             movementRange, turretTurningSpeed);
-                        robot.TurretMovementRange = movementRange;
-                        robot.TurretTurningSpeed = turretTurningSpeed;
                         break;
                     case ControllerMessageIDs_e.ePurchaseWeapon:
                         double chargeTime = request.GetDouble();
@@ -199,20 +193,14 @@ namespace BattleServer
                         Purchase("Weapon", new Config.Parameter[] { config.Weapon.ChargeTime, config.Weapon.EnergyUsage, config.Weapon.Damage, config.Weapon.MunitionSpeed },
                             chargeTime, energyUsage, damage, munitionSpeed);
                         robot.ChargeTime = chargeTime;
-                        robot.EnergyUsage = energyUsage;
                         robot.Damage = damage;
                         robot.MunitionSpeed = munitionSpeed;
                         break;
                     case ControllerMessageIDs_e.ePurchaseSolarPanel:
                         double efficiency = request.GetDouble();
                         Purchase("Solar panel", new Config.Parameter[] { config.SolarPanel.Efficiency }, efficiency);
-                        robot.SolarPanelEfficiency = efficiency;
                         break;
                     case ControllerMessageIDs_e.eEnterSimulation:
-                        if (robot.InSimulation)
-                        {
-                            throw new Exception("Already in the simulation");
-                        }
                         m_world.EnterSimulation(robot);
                         break;
                     case ControllerMessageIDs_e.eGetPosition:
@@ -251,10 +239,6 @@ namespace BattleServer
                         response.AddDouble(robot.WeaponCharge);
                         break;
                     case ControllerMessageIDs_e.eFireWeapon:
-                        if (!robot.InSimulation)
-                        {
-                            throw new Exception("Not in the simulation");
-                        }
                         m_world.FireWeapon(robot);
                         break;
                     case ControllerMessageIDs_e.eGetNumKills:

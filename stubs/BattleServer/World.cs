@@ -24,9 +24,7 @@ namespace BattleServer
         public double TopSpeed, TurningSpeed;
         public double SensorRange, SensorBeamWidth, SensorTurningSpeed;
         public double BatteryCapacity;
-        public double TurretMovementRange, TurretTurningSpeed;
-        public double ChargeTime, EnergyUsage, Damage, MunitionSpeed;
-        public double SolarPanelEfficiency;
+        public double ChargeTime, Damage, MunitionSpeed;
 
         // State; angles in radians
         public bool InSimulation, Destroyed;

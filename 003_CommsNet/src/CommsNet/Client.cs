@@ -59,10 +59,6 @@ namespace CommsNet
             int status;
             lock (this)
             {
-                if (m_Client == null || m_Client->m_connection == IntPtr.Zero)
-                {
-                    throw new Exception("Not connected");
-                }
                 NetworkStream stream = ((TcpClient)GCHandle.FromIntPtr(m_Client->m_connection).Target).GetStream();
                 Frame.Write(stream, messageID, MessageUtils.GetData(message.m_Message));
                 reply = Frame.Read(stream, out status);
@@ -127,10 +123,6 @@ namespace CommsNet
 
         private static byte[] ReadExactly(Stream stream, int count)
         {
-            if (count < 0)
-            {
-                throw new IOException("Invalid frame");
-            }
             byte[] bytes = new byte[count];
             for (int offset = 0; offset < count; )
             {

@@ -23,10 +23,6 @@ namespace CommsNet
 
         public void Start(int port)
         {
-            if (m_Server->m_listener != IntPtr.Zero)
-            {
-                throw new Exception("Already started");
-            }
             TcpListener listener = new TcpListener(IPAddress.Any, port);
             listener.Start();
             m_Server->m_listener = GCHandle.ToIntPtr(GCHandle.Alloc(listener));
