@@ -750,6 +750,7 @@ namespace ServerAdmin
 				// Award points for this round
 				m_robotInformation.AwardPointsForRound(m_currentRound);
 				m_client.SetSimulationMode(AdminClient.SimulationMode.eSimulationModeTournamentSetup);
+				UpdateRobotInformationDisplay();
 			}
 			catch (System.Exception ex)
 			{

@@ -53,6 +53,7 @@ namespace GraphicsServer
 		{
 			InitializeComponent();
 			m_renderScale = 10.0;
+			m_renderOffset = new Point( userControlDisplay.Width / 2, userControlDisplay.Height / 2 );
 			userControlDisplay.MouseWheel += new System.Windows.Forms.MouseEventHandler(this.userControlDisplay_MouseWheel);
 		}
 
@@ -322,6 +323,7 @@ namespace GraphicsServer
 			object i_sender,
 			System.Windows.Forms.MouseEventArgs i_event)
 		{
+			userControlDisplay.Focus();
 			// Check event
 			if( i_event.Button != MouseButtons.Left )
 			{
