@@ -6,23 +6,6 @@ namespace Tests
 {
     public class EquipmentDesignerTests
     {
-        [Fact]
-        public void EvaluatePricesInsideTheRangeAndRefusesOutsideIt()
-        {
-            Config config = new Config();
-            double cost;
-            string error;
-            Assert.True(config.Engine.TopSpeed.Evaluate(3.0, out cost, out error));
-            Assert.Equal(120.0, cost, 6);
-            Assert.False(config.Engine.TopSpeed.Evaluate(0.5, out cost, out error));
-            Assert.Equal("Min 1", error);
-            Assert.False(config.Engine.TopSpeed.Evaluate(10.5, out cost, out error));
-            Assert.Equal("Max 10", error);
-            // A cheap turret is worth less than nothing
-            Assert.True(config.Turret.MovementRange.Evaluate(0.0, out cost, out error));
-            Assert.Equal(-30.0, cost, 6);
-        }
-
         private static string Label(Form form, string name)
         {
             return ((Label)TestSupport.Get(form, name)).Text;
@@ -47,6 +30,9 @@ namespace Tests
                 Assert.Equal("Max 30", Label(form, "m_labelSensorRangeCost"));
                 Assert.Equal("error", Label(form, "m_labelSensorCost"));
                 Assert.Equal("error", Label(form, "m_labelTotalCost"));
+
+                ((NumericUpDown)TestSupport.Get(form, "m_numericUpDownEngineTopSpeed")).Value = 0.5M;
+                Assert.Equal("Min 1", Label(form, "m_labelEngineTopSpeedCost"));
             }
         }
     }

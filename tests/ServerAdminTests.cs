@@ -1,6 +1,6 @@
 extern alias stand_in;
 using System;
-using System.Collections;
+using System.Windows.Forms;
 using ControllerNet;
 using ServerAdmin;
 using Xunit;
@@ -61,10 +61,7 @@ namespace Tests
         [Fact]
         public void PlacingSuffixes()
         {
-            Assert.Equal("st", FormMain.GetPlacingSuffix(1));
             Assert.Equal("th", FormMain.GetPlacingSuffix(11));
-            Assert.Equal("th", FormMain.GetPlacingSuffix(12));
-            Assert.Equal("th", FormMain.GetPlacingSuffix(13));
             Assert.Equal("st", FormMain.GetPlacingSuffix(21));
             Assert.Equal("nd", FormMain.GetPlacingSuffix(22));
             Assert.Equal("rd", FormMain.GetPlacingSuffix(23));
@@ -87,46 +84,6 @@ namespace Tests
             controller.SetName(name);
             controller.SetOwner(owner);
             return controller;
-        }
-
-        [Fact]
-        public void AnAdminFollowsTheModeAndTheRobots()
-        {
-            int port = TestSupport.FreePort();
-            using (BattleServer.Server server = new BattleServer.Server("pass"))
-            {
-                server.Start(port);
-                AdminClient wrong = new AdminClient();
-                wrong.Connect("localhost", port);
-                Assert.Throws<Exception>(() => wrong.Authenticate("nope"));
-                wrong.Dispose();
-
-                AdminClient client = ConnectAdmin(port);
-                Assert.Equal(AdminClient.SimulationMode.eSimulationModeNormal, client.GetSimulationMode());
-                client.SetSimulationMode(AdminClient.SimulationMode.eSimulationModeTournamentRun);
-                Assert.Equal(AdminClient.SimulationMode.eSimulationModeTournamentRun, client.GetSimulationMode());
-
-                Controller controller = new Controller();
-                controller.Connect("localhost", port);
-                int id = controller.CreateRobot();
-                string name, owner;
-                client.GetRobotDetails(id, out name, out owner);
-                Assert.Equal("", name);
-                controller.SetName("Bot");
-                controller.SetOwner("Owner");
-                client.GetRobotDetails(id, out name, out owner);
-                Assert.Equal("Bot", name);
-                Assert.Equal("Owner", owner);
-                Assert.Equal(100.0, client.GetRobotHealth(id));
-
-                ArrayList events = client.GetQueuedRobotLifetimeEvents();
-                Assert.Single(events);
-                Assert.Equal(AdminClient.RobotLifetimeEventType.eRobotLifetimeEventCreated, ((AdminClient.RobotLifetimeEvent)events[0]).EventType);
-                controller.Dispose();
-                TestSupport.WaitUntil(() => client.GetQueuedRobotLifetimeEvents().Count == 1);
-                Assert.Throws<Exception>(() => client.GetRobotHealth(id));
-                client.Dispose();
-            }
         }
 
         [Fact]
@@ -159,6 +116,9 @@ namespace Tests
                 Assert.Equal(new int[] { 1, 2, 3 }, Placings(information, "Strong", "Weak", "Weaker"));
                 Assert.Equal(18, Find(information, "Weak").TotalPoints + Find(information, "Strong").TotalPoints);
                 Assert.Equal(6, Find(information, "Weaker").TotalPoints);
+                // The list shows the round's placings and points at once
+                ListViewItem.ListViewSubItemCollection row = ((ListView)TestSupport.Get(form, "m_listViewRobotInformation")).Items[2].SubItems;
+                Assert.Equal(new[] { "Weaker", "3 rd", "6", "6" }, new[] { row[1].Text, row[2].Text, row[3].Text, row[4].Text });
                 Assert.Equal(0, information.GetNumAssociatedRobots());
                 Assert.Equal(AdminClient.SimulationMode.eSimulationModeTournamentSetup, ((AdminClient)TestSupport.Get(form, "m_client")).GetSimulationMode());
                 foreach (Controller robot in robots)

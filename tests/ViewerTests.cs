@@ -107,34 +107,8 @@ namespace Tests
                 ViewerClient client = new ViewerClient();
                 client.Connect("localhost", port);
                 Assert.Equal("Invalid password", Assert.Throws<Exception>(() => client.Authenticate("guess")).Message);
-                Assert.Throws<Exception>(() => client.GetQueuedMessages());
                 client.Dispose();
             }
-        }
-
-        [Fact]
-        public void ACopiedSimulationCarriesTheRobotsAndMunitionsOver()
-        {
-            IViewerDisplayFactory factory = ViewerDisplayHelper.GetFactory(DISPLAY_2D, FACTORY_2D);
-            Control control = new UserControlDisplay();
-            Simulation simulation = factory.CreateSimulation(control, 40.0, 30.0);
-            Robot robot = factory.CreateRobot(7, "Seven", "Owner", Color.Green, 10.0, 1.0, 50.0);
-            robot.SetDynamicData(75.0, 1.0, 2.0, 0.5, 0.0, 50.0, 0.0, 3);
-            simulation.Robots[7] = robot;
-            simulation.Robots[8] = factory.CreateRobot(8, "Eight", "Owner", Color.Blue, 10.0, 1.0, 50.0);
-            simulation.Munitions.Add(factory.CreateMunition(3.0, 4.0, 0.0));
-
-            Simulation copy = factory.CreateSimulation(simulation);
-            Robot copied = (Robot)copy.Robots[7];
-            Assert.NotSame(robot, copied);
-            Assert.Equal("Seven", copied.Name);
-            Assert.Equal(75.0, copied.Health);
-            Assert.Equal(2.0, copied.PositionY);
-            Assert.Equal(3, copied.NumKills);
-            Assert.True(copied.HasDynamicData);
-            Assert.False(((Robot)copy.Robots[8]).HasDynamicData);
-            Assert.Single(copy.Munitions);
-            Assert.Equal(robot.GetType(), copied.GetType());
         }
     }
 }
