@@ -35,12 +35,13 @@ namespace Tests
 
         public static object Get(object target, string name)
         {
-            Type type = target.GetType();
-            while (type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public) == null)
+            // A private field is found on the class that declares it, so look up the base classes too
+            FieldInfo field = null;
+            for (Type type = target.GetType(); field == null; type = type.BaseType)
             {
-                type = type.BaseType;
+                field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
             }
-            return type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
+            return field.GetValue(target);
         }
 
         public static void Set(object target, string name, object value)
