@@ -68,6 +68,42 @@ namespace Tests
             Assert.Equal("th", FormMain.GetPlacingSuffix(24));
         }
 
+        [Fact]
+        public void CancellingSaveResultsOrBeginRoundResumesPolling()
+        {
+            using (FormMain form = new FormMain())
+            {
+                form.Show();
+                Timer timerUpdate = (Timer)TestSupport.Get(form, "m_timerUpdate");
+                foreach (string handler in new[] { "m_menuItemFileSaveResults_Click", "m_menuItemTournamentBeginRound_Click" })
+                {
+                    CancelNextDialog(form);
+                    TestSupport.Call(form, handler, null, EventArgs.Empty);
+                    Assert.True(timerUpdate.Enabled, handler);
+                }
+            }
+        }
+
+        /// <summary>Cancels the next modal dialog that opens over the owner, as the user would</summary>
+        private static void CancelNextDialog(Form owner)
+        {
+            Timer closer = new Timer();
+            closer.Interval = 100;
+            closer.Tick += (sender, e) =>
+            {
+                foreach (Form open in Application.OpenForms)
+                {
+                    if (open != owner && open.Modal)
+                    {
+                        closer.Dispose();
+                        open.DialogResult = DialogResult.Cancel;
+                        return;
+                    }
+                }
+            };
+            closer.Start();
+        }
+
         private static AdminClient ConnectAdmin(int port)
         {
             AdminClient client = new AdminClient();
