@@ -380,6 +380,7 @@ namespace ServerAdmin
 			// Pausing the timer keeps ticks from changing the robot records or redrawing the list
 			// while the page is written.
 			m_timerUpdate.Enabled = false;
+			System.IO.StreamWriter writer = null;
 			try
 			{
 				m_saveFileDialogSaveResults.FileName = "results.html";
@@ -389,7 +390,7 @@ namespace ServerAdmin
 					return;
 				}
 			
-				System.IO.StreamWriter writer = new System.IO.StreamWriter(m_saveFileDialogSaveResults.FileName);
+				writer = new System.IO.StreamWriter(m_saveFileDialogSaveResults.FileName);
 				writer.WriteLine("<html>");
 				writer.WriteLine("<head>");
 				writer.WriteLine("<title>Robot Battle Results</title>");
@@ -544,6 +545,11 @@ namespace ServerAdmin
 			}
 			catch (System.Exception ex)
 			{
+				// The file is released even when its last lines cannot be written
+				if (writer != null)
+				{
+					try { writer.Close(); } catch (System.Exception) { }
+				}
 				MessageBox.Show(
 					this,
 					ex.Message,
