@@ -97,6 +97,53 @@ namespace Tests
             }
         }
 
+        private static Controller EnterRobot(int port, string name)
+        {
+            Controller controller = new Controller();
+            controller.Connect("localhost", port);
+            controller.CreateRobot();
+            controller.SetName(name);
+            controller.EnterSimulation();
+            return controller;
+        }
+
+        [Fact]
+        public void TheSelectedRobotStaysSelectedWhenAnotherEnters()
+        {
+            int port = TestSupport.FreePort();
+            using (BattleServer.Server server = new BattleServer.Server("secret"))
+            using (Viewer.FormMain form = new Viewer.FormMain())
+            {
+                server.Start(port);
+                form.Show();
+                ViewerClient client = new ViewerClient();
+                client.Connect("localhost", port);
+                client.Authenticate("secret");
+                TestSupport.Set(form, "m_client", client);
+                TestSupport.Set(form, "m_simulation", ((IViewerDisplayFactory)TestSupport.Get(form, "m_displayFactory")).CreateSimulation((Control)TestSupport.Get(form, "userControlDisplay"), 40.0, 30.0));
+                ListBox list = (ListBox)TestSupport.Get(form, "listBoxRobots");
+                Controller first = EnterRobot(port, "First");
+                TestSupport.WaitUntil(() =>
+                {
+                    TestSupport.Call(form, "timerFetchData_Tick", null, EventArgs.Empty);
+                    return list.Items.Count == 1;
+                });
+                list.SelectedIndex = 0;
+
+                Controller second = EnterRobot(port, "Second");
+                TestSupport.WaitUntil(() =>
+                {
+                    TestSupport.Call(form, "timerFetchData_Tick", null, EventArgs.Empty);
+                    return list.Items.Count == 2;
+                });
+                Assert.Contains("First", (string)list.SelectedItem);
+                Assert.Equal("First", ((TextBox)TestSupport.Get(form, "textBoxName")).Text);
+                first.Dispose();
+                second.Dispose();
+                client.Dispose();
+            }
+        }
+
         [Fact]
         public void AWrongPasswordIsRefused()
         {

@@ -227,6 +227,8 @@ namespace Viewer
 				ViewerDisplayHelper.ApplyRobotLifetimeEventsToSimulation( robotLifetimeEvents, m_simulation, m_displayFactory );
 				if ( robotLifetimeEvents.Count > 0 )
 				{
+                    // Clearing the list may report an empty selection, so the selected robot is kept aside
+                    int selectedRobotID = m_selectedRobotID;
                     listBoxRobots.Items.Clear();
                     m_listBoxIndexToRobotID.Clear();
                     foreach ( ViewerDisplay.Robot robot in m_simulation.Robots.Values )
@@ -234,7 +236,7 @@ namespace Viewer
                         m_listBoxIndexToRobotID.Add( listBoxRobots.Items.Count, robot.ID );
                         listBoxRobots.Items.Add( robot.ID + " - " + robot.Name + " / " + robot.Owner );
 
-                        if ( robot.ID == m_selectedRobotID )
+                        if ( robot.ID == selectedRobotID )
                         {
                             listBoxRobots.SelectedIndex = listBoxRobots.Items.Count - 1;
                         }
@@ -354,6 +356,10 @@ namespace Viewer
 			{
 				m_client.Dispose();
 				m_client = null;
+			}
+			if ( m_simulation != null )
+			{
+				m_simulation.Dispose();
 			}
 			m_simulation = null;
             listBoxRobots.Items.Clear();
