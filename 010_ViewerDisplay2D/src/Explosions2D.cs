@@ -77,6 +77,7 @@ namespace ViewerDisplay2D
 
 					g.DrawLine(pen, renderX - 1, renderY, renderX + 1, renderY);
 					g.DrawLine(pen, renderX, renderY - 1, renderX, renderY + 1);
+					pen.Dispose();
 
 					remainingParticles.Add(particle);
 				}

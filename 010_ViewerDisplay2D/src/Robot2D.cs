@@ -44,14 +44,21 @@ namespace ViewerDisplay2D
 			chassisPoints[3].X = (int)(x + Math.Cos(m_orientation) * 0.5 * renderScale + Math.Sin(m_orientation) * 0.3 * renderScale);
 			chassisPoints[3].Y = (int)(y + Math.Sin(m_orientation) * 0.5 * renderScale - Math.Cos(m_orientation) * 0.3 * renderScale);
 
-			g.DrawPolygon(new Pen(m_colour), chassisPoints);
+			using (Pen chassisPen = new Pen(m_colour))
+			{
+				g.DrawPolygon(chassisPen, chassisPoints);
+			}
 
 			#endregion
 
 			#region Draw the robot name and health
 
-			g.DrawString(m_name + " (" + (int)m_health + ")", new Font("Verdana", (int)(renderScale / 2.5)), new SolidBrush(m_colour), 
-						(float)(x + renderScale), (float)(y - renderScale / 2.5));
+			using (Font font = new Font("Verdana", (int)(renderScale / 2.5)))
+			using (SolidBrush brush = new SolidBrush(m_colour))
+			{
+				g.DrawString(m_name + " (" + (int)m_health + ")", font, brush, 
+							(float)(x + renderScale), (float)(y - renderScale / 2.5));
+			}
 
 			#endregion
 
@@ -69,8 +76,11 @@ namespace ViewerDisplay2D
 
 			#region Draw the direction the turret is pointing in
 
-			g.DrawLine(new Pen(Brushes.Crimson, 2), x, y, (int)(x + Math.Cos(m_orientation + m_turretOrientation) * 1 * renderScale),
-						(int)(y + Math.Sin(m_orientation + m_turretOrientation) * 1 * renderScale));
+			using (Pen turretPen = new Pen(Brushes.Crimson, 2))
+			{
+				g.DrawLine(turretPen, x, y, (int)(x + Math.Cos(m_orientation + m_turretOrientation) * 1 * renderScale),
+							(int)(y + Math.Sin(m_orientation + m_turretOrientation) * 1 * renderScale));
+			}
 
 			#endregion
 		}

@@ -93,6 +93,7 @@ namespace ViewerDisplay2D
 			Pen playingRectanglePen = new Pen(Brushes.DarkBlue, 5);
 
 			g.DrawPolygon(playingRectanglePen, playingRectanglePoints);
+			playingRectanglePen.Dispose();
 
 			// draw all of the robots
 			foreach (Robot2D robot in m_robots.Values)
