@@ -86,6 +86,12 @@ namespace ViewerDisplay3D
 		/// <param name="disposing">Dispose of managed resources as well as unmanaged</param>
 		private void Dispose(bool disposing)
 		{
+			// The scene objects may already be finalized, so only Dispose releases them
+			if (!disposing)
+			{
+				return;
+			}
+
 			if (m_sceneObjectBody != null)
 			{
 				m_sceneObjectBody.Dispose();

@@ -75,7 +75,10 @@ namespace ViewerDisplay3D
 		/// <param name="disposing">Dispose of managed resources as well as unmanaged</param>
 		private void Dispose(bool disposing)
 		{
-			FreeResources();
+			if (disposing)
+			{
+				FreeResources();
+			}
 		}
 
 		#endregion

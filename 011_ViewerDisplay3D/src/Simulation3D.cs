@@ -216,14 +216,14 @@ namespace ViewerDisplay3D
 		{
 			Point clientPosition = m_displayControl.PointToScreen(m_displayControl.ClientRectangle.Location);
 			Size clientSize = m_displayControl.ClientRectangle.Size;
-			Bitmap bmp = new Bitmap(clientSize.Width, clientSize.Height);
+			using (Bitmap bmp = new Bitmap(clientSize.Width, clientSize.Height))
+			{
+				// Get the screenshot
+				ScreenshotTaker.TakeScreenshot(clientPosition, bmp);
 
-			// Get the screenshot
-			ScreenshotTaker.TakeScreenshot(clientPosition, bmp);
-
-			// Save and release resources
-			bmp.Save(filename, ImageFormat.Png);
-			bmp.Dispose();
+				// Save; the bitmap is released even if saving fails
+				bmp.Save(filename, ImageFormat.Png);
+			}
 		}
 
 		private void RenderRobotNames()

@@ -86,7 +86,10 @@ namespace ViewerDisplay3D
 		}
 		private void Dispose(bool disposing)
 		{
-			FreeResources();
+			if (disposing)
+			{
+				FreeResources();
+			}
 		}
 		private void FreeResources()
 		{

@@ -24,7 +24,10 @@ namespace ViewerDisplay3D
 		}
 		private void Dispose(bool disposing)
 		{
-			FreeTextures();
+			if (disposing)
+			{
+				FreeTextures();
+			}
 		}
 		public void FreeTextures()
 		{

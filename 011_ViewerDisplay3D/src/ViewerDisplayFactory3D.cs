@@ -8,13 +8,15 @@ namespace ViewerDisplay3D
 {
 	public class ViewerDisplayFactory3D : IViewerDisplayFactory
 	{
+		// One shared handler serves every factory, so the event holds no factory alive
+		private static int s_numFactories = 0;
 		public ViewerDisplayFactory3D()
 		{
-			AppDomain.CurrentDomain.AssemblyResolve += CurrentDomain_AssemblyResolve;
+			if (System.Threading.Interlocked.Increment(ref s_numFactories) == 1) { AppDomain.CurrentDomain.AssemblyResolve += CurrentDomain_AssemblyResolve; }
 		}
 		~ViewerDisplayFactory3D() 
 		{
-			AppDomain.CurrentDomain.AssemblyResolve -= CurrentDomain_AssemblyResolve;
+			if (System.Threading.Interlocked.Decrement(ref s_numFactories) == 0) { AppDomain.CurrentDomain.AssemblyResolve -= CurrentDomain_AssemblyResolve; }
 		}
 		public Simulation CreateSimulation(Control displayControl, double playingFieldWidth, double playingFieldHeight)
 		{
@@ -41,7 +43,7 @@ namespace ViewerDisplay3D
 			return new Munition3D(munition);
 		}
 
-		private Assembly CurrentDomain_AssemblyResolve(object sender, ResolveEventArgs args)
+		private static Assembly CurrentDomain_AssemblyResolve(object sender, ResolveEventArgs args)
 		{
 			// Find out where to look for additional assemblies
 			string urlToLibrary = Assembly.GetExecutingAssembly().GetModules()[0].FullyQualifiedName;
