@@ -10,7 +10,7 @@ namespace Tests
 {
     public class RobotTests
     {
-        private static Controller Connect(int port, string name)
+        internal static Controller Connect(int port, string name)
         {
             Controller controller = new Controller();
             controller.Connect("localhost", port);

@@ -97,16 +97,6 @@ namespace Tests
             }
         }
 
-        private static Controller EnterRobot(int port, string name)
-        {
-            Controller controller = new Controller();
-            controller.Connect("localhost", port);
-            controller.CreateRobot();
-            controller.SetName(name);
-            controller.EnterSimulation();
-            return controller;
-        }
-
         [Fact]
         public void TheSelectedRobotStaysSelectedWhenAnotherEnters()
         {
@@ -122,7 +112,8 @@ namespace Tests
                 TestSupport.Set(form, "m_client", client);
                 TestSupport.Set(form, "m_simulation", ((IViewerDisplayFactory)TestSupport.Get(form, "m_displayFactory")).CreateSimulation((Control)TestSupport.Get(form, "userControlDisplay"), 40.0, 30.0));
                 ListBox list = (ListBox)TestSupport.Get(form, "listBoxRobots");
-                Controller first = EnterRobot(port, "First");
+                Controller first = RobotTests.Connect(port, "First");
+                first.EnterSimulation();
                 TestSupport.WaitUntil(() =>
                 {
                     TestSupport.Call(form, "timerFetchData_Tick", null, EventArgs.Empty);
@@ -130,7 +121,8 @@ namespace Tests
                 });
                 list.SelectedIndex = 0;
 
-                Controller second = EnterRobot(port, "Second");
+                Controller second = RobotTests.Connect(port, "Second");
+                second.EnterSimulation();
                 TestSupport.WaitUntil(() =>
                 {
                     TestSupport.Call(form, "timerFetchData_Tick", null, EventArgs.Empty);
