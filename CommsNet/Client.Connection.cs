@@ -80,7 +80,7 @@ namespace CommsNet
                 {
                     CloseConnection();
                     GCHandle.FromIntPtr(m_Client->m_name).Free();
-                    Module.delete((void*)m_Client);
+                    Module.delete(m_Client);
                     m_Client = null;
                 }
             }

@@ -25,7 +25,7 @@ namespace CommsNet
             {
                 if (!constructed)
                 {
-                    Module.delete((void*)memory);
+                    Module.delete(memory);
                 }
             }
             m_Message = message;
@@ -36,7 +36,7 @@ namespace CommsNet
             if (m_Message != null)
             {
                 MessageUtils.FreeMessageData(m_Message);
-                Module.delete((void*)m_Message);
+                Module.delete(m_Message);
                 m_Message = null;
             }
         }

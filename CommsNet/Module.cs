@@ -9,7 +9,7 @@ internal unsafe partial class Module
     #region Methods
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SpecialName, SuppressUnmanagedCodeSecurity]
-    public static extern std.g* StringConstruct(std.g* str, std.g* source);
+    public static extern std.@string* StringConstruct(std.@string* str, std.@string* source);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SpecialName, SuppressUnmanagedCodeSecurity]
     public static extern exception* ExceptionConstruct(exception* ex);
@@ -18,10 +18,10 @@ internal unsafe partial class Module
     public static extern void ExceptionDestruct(exception* ex);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern void StringDestruct(std.g* str);
+    public static extern void StringDestruct(std.@string* str);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern sbyte* StringCStr(std.g* str);
+    public static extern sbyte* StringCStr(std.@string* str);
 
     public static void delete(void* ptr)
     {
@@ -32,7 +32,7 @@ internal unsafe partial class Module
     public static extern void DeleteArray(void* ptr);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern std.g* StringAssign(std.g* str, sbyte* text);
+    public static extern std.@string* StringAssign(std.@string* str, sbyte* text);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SpecialName, SuppressUnmanagedCodeSecurity]
     public static extern CommsMessage_t* CommsMessageConstruct(CommsMessage_t* message);
@@ -49,10 +49,10 @@ internal unsafe partial class Module
     public static extern void CommsMessageWrite(CommsMessage_t* message, double value);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern void CommsMessageWrite(CommsMessage_t* message, std.g* value);
+    public static extern void CommsMessageWrite(CommsMessage_t* message, std.@string* value);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SpecialName, SuppressUnmanagedCodeSecurity]
-    public static extern std.g* StringConstruct(std.g* str);
+    public static extern std.@string* StringConstruct(std.@string* str);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern void __CxxUnregisterExceptionObject(void* exceptionObject, int exceptionState);
@@ -76,7 +76,7 @@ internal unsafe partial class Module
     public static extern double CommsMessageReadDouble(CommsMessage_t* message);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern std.g* CommsMessageReadString(CommsMessage_t* message, std.g* result);
+    public static extern std.@string* CommsMessageReadString(CommsMessage_t* message, std.@string* result);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern void CommsMessageDestruct(CommsMessage_t* message);
@@ -85,34 +85,34 @@ internal unsafe partial class Module
     public static extern void CommsServerStart(CommsServer_t* server, int port);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SpecialName, SuppressUnmanagedCodeSecurity]
-    public static extern CommsClient_t* CommsClientConstruct(CommsClient_t* client, std.g* host, int port);
+    public static extern CommsClient_t* CommsClientConstruct(CommsClient_t* client, std.@string* host, int port);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern void CommsClientConnect(CommsClient_t* client, std.g* host, int port);
+    public static extern void CommsClientConnect(CommsClient_t* client, std.@string* host, int port);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern void WideStreambufLock(std.w* buffer);
+    public static extern void WideStreambufLock(std.wstreambuf* buffer);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern std.w* WideIosRdbuf(std.aj* ios);
+    public static extern std.wstreambuf* WideIosRdbuf(std.wios* ios);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern void StreambufLock(std.u* buffer);
+    public static extern void StreambufLock(std.streambuf* buffer);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern std.u* IosRdbuf(std.ai* ios);
+    public static extern std.streambuf* IosRdbuf(std.ios* ios);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern void WideStreambufUnlock(std.w* buffer);
+    public static extern void WideStreambufUnlock(std.wstreambuf* buffer);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern void StreambufUnlock(std.u* buffer);
+    public static extern void StreambufUnlock(std.streambuf* buffer);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern void _CxxThrowException(void* exceptionObject, _s__ThrowInfo* throwInfo);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SpecialName, SuppressUnmanagedCodeSecurity]
-    public static extern std.g* StringConstruct(std.g* str, sbyte* text);
+    public static extern std.@string* StringConstruct(std.@string* str, sbyte* text);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SpecialName, SuppressUnmanagedCodeSecurity]
     public static extern exception* ExceptionConstruct(exception* ex, exception* source);
@@ -145,37 +145,37 @@ internal unsafe partial class Module
     public static extern uint WideCtypeGetcat(std.locale.facet** facet);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern std.g* StringAppend(std.g* str, std.g* value);
+    public static extern std.@string* StringAppend(std.@string* str, std.@string* value);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SpecialName, SuppressUnmanagedCodeSecurity]
-    public static extern std.g* StringConstruct(std.g* str, uint count, sbyte ch);
+    public static extern std.@string* StringConstruct(std.@string* str, uint count, sbyte ch);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern std.g* StringAppend(std.g* str, sbyte* text);
+    public static extern std.@string* StringAppend(std.@string* str, sbyte* text);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern std.g* StringAppend(std.g* str, sbyte ch);
+    public static extern std.@string* StringAppend(std.@string* str, sbyte ch);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern void WideStringDestruct(std.ad* str);
+    public static extern void WideStringDestruct(std.wstring* str);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern std.ad* WideStringAppend(std.ad* str, std.ad* value);
+    public static extern std.wstring* WideStringAppend(std.wstring* str, std.wstring* value);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SpecialName, SuppressUnmanagedCodeSecurity]
-    public static extern std.ad* WideStringConstruct(std.ad* str, std.ad* source);
+    public static extern std.wstring* WideStringConstruct(std.wstring* str, std.wstring* source);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SpecialName, SuppressUnmanagedCodeSecurity]
-    public static extern std.ad* WideStringConstruct(std.ad* str, ushort* text);
+    public static extern std.wstring* WideStringConstruct(std.wstring* str, ushort* text);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SpecialName, SuppressUnmanagedCodeSecurity]
-    public static extern std.ad* WideStringConstruct(std.ad* str, uint count, ushort ch);
+    public static extern std.wstring* WideStringConstruct(std.wstring* str, uint count, ushort ch);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern std.ad* WideStringAppend(std.ad* str, ushort* text);
+    public static extern std.wstring* WideStringAppend(std.wstring* str, ushort* text);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern std.ad* WideStringAppend(std.ad* str, ushort ch);
+    public static extern std.wstring* WideStringAppend(std.wstring* str, ushort ch);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern void* memmove(void* destination, void* source, uint count);
@@ -193,17 +193,17 @@ internal unsafe partial class Module
     public static extern void ClientHandlerDestruct(CommsServer_t.ClientHandler_t* handler);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern std.m* WideOstreamFlush(std.m* stream);
+    public static extern std.wostream* WideOstreamFlush(std.wostream* stream);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern std.m* WideIosTie(std.aj* ios);
+    public static extern std.wostream* WideIosTie(std.wios* ios);
 
     [return: MarshalAs(UnmanagedType.U1)]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern bool IosGood(std.ios_base* ios);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern void WideOstreamOsfx(std.m* stream);
+    public static extern void WideOstreamOsfx(std.wostream* stream);
 
     [return: MarshalAs(UnmanagedType.U1)]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
@@ -211,55 +211,55 @@ internal unsafe partial class Module
 
     [return: MarshalAs(UnmanagedType.U1)]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern bool IstreamIpfx(std.o* stream, bool noskip);
+    public static extern bool IstreamIpfx(std.istream* stream, bool noskip);
 
     [return: MarshalAs(UnmanagedType.U1)]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern bool WideIstreamIpfx(std.p* stream, bool noskip);
+    public static extern bool WideIstreamIpfx(std.wistream* stream, bool noskip);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern std.n* OstreamFlush(std.n* stream);
+    public static extern std.ostream* OstreamFlush(std.ostream* stream);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern std.n* IosTie(std.ai* ios);
+    public static extern std.ostream* IosTie(std.ios* ios);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern void OstreamOsfx(std.n* stream);
+    public static extern void OstreamOsfx(std.ostream* stream);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern int IosFlags(std.ios_base* ios, int flags);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern void IosSetstate(std.ai* ios, int state, bool reraise);
+    public static extern void IosSetstate(std.ios* ios, int state, bool reraise);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern int StreambufSgetc(std.u* buffer);
+    public static extern int StreambufSgetc(std.streambuf* buffer);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern std.g* StringAppend(std.g* str, uint count, sbyte ch);
+    public static extern std.@string* StringAppend(std.@string* str, uint count, sbyte ch);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern sbyte CharTraitsToChar(int* value);
 
     [return: MarshalAs(UnmanagedType.U1)]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern bool CtypeIs(std.j* ctype, short mask, sbyte ch);
+    public static extern bool CtypeIs(std.ctype* ctype, short mask, sbyte ch);
 
     [return: MarshalAs(UnmanagedType.U1)]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern bool CharTraitsEqIntType(int* left, int* right);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern int StreambufSnextc(std.u* buffer);
+    public static extern int StreambufSnextc(std.streambuf* buffer);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern uint StringSize(std.g* str);
+    public static extern uint StringSize(std.@string* str);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern int IosFlags(std.ios_base* ios);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern std.g* StringErase(std.g* str, uint offset, uint count);
+    public static extern std.@string* StringErase(std.@string* str, uint offset, uint count);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern void LocaleDestruct(std.locale* locale);
@@ -268,146 +268,144 @@ internal unsafe partial class Module
     public static extern std.locale* IosGetloc(std.ios_base* ios, std.locale* result);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern uint StringMaxSize(std.g* str);
+    public static extern uint StringMaxSize(std.@string* str);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern int StreambufSbumpc(std.u* buffer);
+    public static extern int StreambufSbumpc(std.streambuf* buffer);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern int CharTraitsToIntType(sbyte* ch);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern sbyte* StringAt(std.g* str, uint offset);
+    public static extern sbyte* StringAt(std.@string* str, uint offset);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern sbyte IosFill(std.ai* ios);
+    public static extern sbyte IosFill(std.ios* ios);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern int StreambufSputc(std.u* buffer, sbyte ch);
+    public static extern int StreambufSputc(std.streambuf* buffer, sbyte ch);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern int IosWidth(std.ios_base* ios);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern void WideIosSetstate(std.aj* ios, int state, bool reraise);
+    public static extern void WideIosSetstate(std.wios* ios, int state, bool reraise);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern ushort WideStreambufSgetc(std.w* buffer);
+    public static extern ushort WideStreambufSgetc(std.wstreambuf* buffer);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern std.ad* WideStringAppend(std.ad* str, uint count, ushort ch);
+    public static extern std.wstring* WideStringAppend(std.wstring* str, uint count, ushort ch);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern ushort WideCharTraitsToChar(ushort* value);
 
     [return: MarshalAs(UnmanagedType.U1)]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern bool WideCtypeIs(std.k* ctype, short mask, ushort ch);
+    public static extern bool WideCtypeIs(std.wctype* ctype, short mask, ushort ch);
 
     [return: MarshalAs(UnmanagedType.U1)]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern bool WideCharTraitsEqIntType(ushort* left, ushort* right);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern ushort WideStreambufSnextc(std.w* buffer);
+    public static extern ushort WideStreambufSnextc(std.wstreambuf* buffer);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern uint WideStringSize(std.ad* str);
+    public static extern uint WideStringSize(std.wstring* str);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern std.ad* WideStringErase(std.ad* str, uint offset, uint count);
+    public static extern std.wstring* WideStringErase(std.wstring* str, uint offset, uint count);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern uint WideStringMaxSize(std.ad* str);
+    public static extern uint WideStringMaxSize(std.wstring* str);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern ushort WideStreambufSbumpc(std.w* buffer);
+    public static extern ushort WideStreambufSbumpc(std.wstreambuf* buffer);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern ushort WideCharTraitsToIntType(ushort* ch);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern ushort* WideStringAt(std.ad* str, uint offset);
+    public static extern ushort* WideStringAt(std.wstring* str, uint offset);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern ushort WideIosFill(std.aj* ios);
+    public static extern ushort WideIosFill(std.wios* ios);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern ushort WideStreambufSputc(std.w* buffer, ushort ch);
+    public static extern ushort WideStreambufSputc(std.wstreambuf* buffer, ushort ch);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern sbyte IosWiden(std.ai* ios, sbyte ch);
+    public static extern sbyte IosWiden(std.ios* ios, sbyte ch);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern ushort WideIosWiden(std.aj* ios, sbyte ch);
+    public static extern ushort WideIosWiden(std.wios* ios, sbyte ch);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern CommsMessage_t* CommsClientSendRequest(CommsClient_t* client, CommsMessage_t* result, int messageType, CommsMessage_t* request);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern CommsNet.Native.ClientHandlerImpl_t* fi(CommsNet.Native.ClientHandlerImpl_t* handlerImpl, CommsNet.ClientHandler handler);
+    public static extern CommsNet.Native.ClientHandlerImpl_t* ClientHandlerImplConstruct(CommsNet.Native.ClientHandlerImpl_t* handlerImpl, CommsNet.ClientHandler handler);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern sbyte* ie(std.am.const_iterator _First, std.am.const_iterator _Last, sbyte* _Dest, std.d* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004);
+    public static extern sbyte* UninitCopy(std.vector.const_iterator _First, std.vector.const_iterator _Last, sbyte* _Dest, std.allocator* _Al, std._Nonscalar_ptr_iterator_tag tag);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern void hf(std.am* vector);
+    public static extern void VectorLengthError(std.vector* vector);
 
-    public static void* @new(uint __unnamed000, void* _Where)
+    public static void* @new(uint size, void* _Where)
     {
         return _Where;
     }
 
-    public static std._Scalar_ptr_iterator_tag PtrCategory(sbyte* __unnamed000, sbyte* __unnamed001)
+    public static std._Scalar_ptr_iterator_tag PtrCategory(sbyte* _First, sbyte* _Dest)
     {
         return default(std._Scalar_ptr_iterator_tag);
     }
 
-    public static void CheckPointer(sbyte* __unnamed000)
+    public static void CheckPointer(sbyte* _Ptr)
     {
     }
 
     public static sbyte* LogicErrorWhat(std.logic_error* error)
     {
-        return StringCStr((std.g*)((byte*)error + 12));
+        return StringCStr((std.@string*)((byte*)error + 12));
     }
 
-    public static void MarshalString(string s1, std.g* s2)
+    public static void MarshalString(string value, std.@string* result)
     {
-        sbyte* g = (sbyte*)Marshal.StringToHGlobalAnsi(s1).ToPointer();
-        StringAssign(s2, g);
-        IntPtr i = default(IntPtr);
-        i = new IntPtr((void*)g);
-        Marshal.FreeHGlobal(i);
+        sbyte* text = (sbyte*)Marshal.StringToHGlobalAnsi(value).ToPointer();
+        StringAssign(result, text);
+        Marshal.FreeHGlobal(new IntPtr(text));
     }
 
-    public static void* CommsMessageDelete(CommsMessage_t* s1, uint s2)
+    public static void* CommsMessageDelete(CommsMessage_t* message, uint flags)
     {
-        CommsMessageDestruct(s1);
-        if ((s2 & 1u) != 0u)
+        CommsMessageDestruct(message);
+        if ((flags & 1u) != 0u)
         {
-            delete((void*)s1);
+            delete(message);
         }
-        return (void*)s1;
+        return message;
     }
 
-    public static CommsMessage_t* CommsMessageAssign(CommsMessage_t* s1, CommsMessage_t* s2)
+    public static CommsMessage_t* CommsMessageAssign(CommsMessage_t* message, CommsMessage_t* source)
     {
-        VectorAssign((std.am*)s1, (std.am*)s2);
-        *(int*)((byte*)s1 + 16) = *(int*)((byte*)s2 + 16);
-        return s1;
+        VectorAssign((std.vector*)message, (std.vector*)source);
+        *(int*)((byte*)message + 16) = *(int*)((byte*)source + 16);
+        return message;
     }
 
-    public static CommsServer_t.ClientHandler_t* ServerHandleConnection(CommsNet.Native.ServerImpl_t* s1, CommsServer_t.ClientInfo_t* ClientInfo)
+    public static CommsServer_t.ClientHandler_t* ServerHandleConnection(CommsNet.Native.ServerImpl_t* server, CommsServer_t.ClientInfo_t* clientInfo)
     {
         CommsNet.Server.ClientInfo managedObject = new CommsNet.Server.ClientInfo();
-        managedObject.m_ipAddressb1 = *(byte*)ClientInfo;
-        managedObject.m_ipAddressb2 = *((byte*)ClientInfo + 1);
-        managedObject.m_ipAddressb3 = *((byte*)ClientInfo + 2);
-        managedObject.m_ipAddressb4 = *((byte*)ClientInfo + 3);
-        managedObject.m_name = new string(StringCStr((std.g*)((byte*)ClientInfo + 4)));
-        managedObject.m_version = *(int*)((byte*)ClientInfo + 32);
-        GCHandle handle = (GCHandle)new IntPtr(*(int*)((byte*)s1 + 8));
+        managedObject.m_ipAddressb1 = *(byte*)clientInfo;
+        managedObject.m_ipAddressb2 = *((byte*)clientInfo + 1);
+        managedObject.m_ipAddressb3 = *((byte*)clientInfo + 2);
+        managedObject.m_ipAddressb4 = *((byte*)clientInfo + 3);
+        managedObject.m_name = new string(StringCStr((std.@string*)((byte*)clientInfo + 4)));
+        managedObject.m_version = *(int*)((byte*)clientInfo + 32);
+        GCHandle handle = (GCHandle)new IntPtr(*(int*)((byte*)server + 8));
         CommsNet.ClientHandler handler = ((CommsNet.Server)handle.Target).HandleConnection(managedObject);
         if (handler == null)
         {
@@ -415,74 +413,74 @@ internal unsafe partial class Module
         }
         CommsNet.Native.ClientHandlerImpl_t* handlerImpl = (CommsNet.Native.ClientHandlerImpl_t*)@new(8u);
         CommsNet.Native.ClientHandlerImpl_t* result;
-        bool flag = false;
+        bool constructed = false;
         try
         {
             if (handlerImpl != null)
             {
-                result = fi(handlerImpl, handler);
+                result = ClientHandlerImplConstruct(handlerImpl, handler);
             }
             else
             {
                 result = null;
             }
-            flag = true;
+            constructed = true;
         }
         finally
         {
-            if (!flag)
+            if (!constructed)
             {
-                delete((void*)handlerImpl);
+                delete(handlerImpl);
             }
         }
         return (CommsServer_t.ClientHandler_t*)result;
     }
 
     [SpecialName]
-    public static std.d* AllocatorCopy(std.d* s1, std.d* __unnamed000)
+    public static std.allocator* AllocatorCopy(std.allocator* allocator, std.allocator* source)
     {
-        return s1;
+        return allocator;
     }
 
     [SpecialName]
-    public static std.f* AllocatorCopy(std.f* s1, std.f* __unnamed000)
+    public static std.wallocator* AllocatorCopy(std.wallocator* allocator, std.wallocator* source)
     {
-        return s1;
+        return allocator;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    public static bool SentryOk(std.m.sentry* s1)
+    public static bool SentryOk(std.wostream.sentry* sentry)
     {
-        return *((byte*)s1 + 4) != 0;
+        return *((byte*)sentry + 4) != 0;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    public static bool SentryOk(std.o.sentry* s1)
+    public static bool SentryOk(std.istream.sentry* sentry)
     {
-        return *((byte*)s1 + 4) != 0;
+        return *((byte*)sentry + 4) != 0;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    public static bool SentryOk(std.p.sentry* s1)
+    public static bool SentryOk(std.wistream.sentry* sentry)
     {
-        return *((byte*)s1 + 4) != 0;
+        return *((byte*)sentry + 4) != 0;
     }
 
-    public static void VectorDestruct(std.am* s1)
+    public static void VectorDestruct(std.vector* vector)
     {
-        uint first = (uint)(*(int*)((byte*)s1 + 4));
+        uint first = (uint)(*(int*)((byte*)vector + 4));
         if (first != 0u)
         {
             delete((void*)first);
         }
-        *(int*)((byte*)s1 + 4) = 0;
-        *(int*)((byte*)s1 + 8) = 0;
-        *(int*)((byte*)s1 + 12) = 0;
+        *(int*)((byte*)vector + 4) = 0;
+        *(int*)((byte*)vector + 8) = 0;
+        *(int*)((byte*)vector + 12) = 0;
     }
 
-    public static std.am* VectorAssign(std.am* s1, std.am* _Right)
+    public static std.vector* VectorAssign(std.vector* vector, std.vector* _Right)
     {
-        if (s1 != _Right)
+        if (vector != _Right)
         {
             uint rightFirst = (uint)(*(int*)((byte*)_Right + 4));
             int rightLast = 0;
@@ -494,32 +492,32 @@ internal unsafe partial class Module
             }
             if (newSize == 0)
             {
-                uint oldFirst = (uint)(*(int*)((byte*)s1 + 4));
+                uint oldFirst = (uint)(*(int*)((byte*)vector + 4));
                 if (oldFirst != 0u)
                 {
                     delete((void*)oldFirst);
                 }
-                *(int*)((byte*)s1 + 4) = 0;
-                *(int*)((byte*)s1 + 8) = 0;
-                *(int*)((byte*)s1 + 12) = 0;
+                *(int*)((byte*)vector + 4) = 0;
+                *(int*)((byte*)vector + 8) = 0;
+                *(int*)((byte*)vector + 12) = 0;
             }
             else
             {
-                uint first = (uint)(*(int*)((byte*)s1 + 4));
-                int size = first == 0u ? 0 : *(int*)((byte*)s1 + 8) - (int)first;
+                uint first = (uint)(*(int*)((byte*)vector + 4));
+                int size = first == 0u ? 0 : *(int*)((byte*)vector + 8) - (int)first;
                 if ((uint)newSize <= (uint)size)
                 {
                     CopyOpt((sbyte*)rightFirst, (sbyte*)rightLast, (sbyte*)first, default(std._Scalar_ptr_iterator_tag));
-                    *(int*)((byte*)s1 + 8) = *(int*)((byte*)s1 + 4) + (int)VectorSize(_Right);
+                    *(int*)((byte*)vector + 8) = *(int*)((byte*)vector + 4) + (int)VectorSize(_Right);
                 }
                 else
                 {
-                    int capacity = first == 0u ? 0 : *(int*)((byte*)s1 + 12) - (int)first;
+                    int capacity = first == 0u ? 0 : *(int*)((byte*)vector + 12) - (int)first;
                     if ((uint)newSize <= (uint)capacity)
                     {
-                        sbyte* middle = (sbyte*)(VectorSize(s1) + rightFirst);
+                        sbyte* middle = (sbyte*)(VectorSize(vector) + rightFirst);
                         CopyOpt((sbyte*)rightFirst, middle, (sbyte*)first, default(std._Scalar_ptr_iterator_tag));
-                        *(int*)((byte*)s1 + 8) = (int)UninitCopyOpt(middle, (sbyte*)rightLast, (sbyte*)*(int*)((byte*)s1 + 8), (std.d*)s1, default(std._Scalar_ptr_iterator_tag));
+                        *(int*)((byte*)vector + 8) = (int)UninitCopyOpt(middle, (sbyte*)rightLast, (sbyte*)*(int*)((byte*)vector + 8), (std.allocator*)vector, default(std._Scalar_ptr_iterator_tag));
                     }
                     else
                     {
@@ -527,83 +525,81 @@ internal unsafe partial class Module
                         {
                             delete((void*)first);
                         }
-                        if (VectorBuy(s1, VectorSize(_Right)))
+                        if (VectorBuy(vector, VectorSize(_Right)))
                         {
-                            *(int*)((byte*)s1 + 8) = (int)UninitCopyOpt((sbyte*)rightFirst, (sbyte*)rightLast, (sbyte*)*(int*)((byte*)s1 + 4), (std.d*)s1, default(std._Scalar_ptr_iterator_tag));
+                            *(int*)((byte*)vector + 8) = (int)UninitCopyOpt((sbyte*)rightFirst, (sbyte*)rightLast, (sbyte*)*(int*)((byte*)vector + 4), (std.allocator*)vector, default(std._Scalar_ptr_iterator_tag));
                         }
                     }
                 }
             }
         }
-        return s1;
+        return vector;
     }
 
     [SpecialName]
-    public static an* ServerRootConstruct(an* s1)
+    public static ServerRoot* ServerRootConstruct(ServerRoot* root)
     {
-        GCHandle handle = GCHandle.Alloc((object)null);
-        IntPtr i = (IntPtr)handle;
-        *(int*)s1 = i.ToInt32();
-        return s1;
+        GCHandle handle = GCHandle.Alloc(null);
+        *(int*)root = ((IntPtr)handle).ToInt32();
+        return root;
     }
 
-    public static void ServerRootDestruct(an* s1)
+    public static void ServerRootDestruct(ServerRoot* root)
     {
-        GCHandle handle = (GCHandle)new IntPtr(*(int*)s1);
+        GCHandle handle = (GCHandle)new IntPtr(*(int*)root);
         handle.Free();
-        *(int*)s1 = 0;
+        *(int*)root = 0;
     }
 
-    public static an* ServerRootAssign(an* s1, CommsNet.Server server)
+    public static ServerRoot* ServerRootAssign(ServerRoot* root, CommsNet.Server server)
     {
-        GCHandle handle = (GCHandle)new IntPtr(*(int*)s1);
-        handle.Target = (object)server;
-        return s1;
+        GCHandle handle = (GCHandle)new IntPtr(*(int*)root);
+        handle.Target = server;
+        return root;
     }
 
-    public static CommsNet.Server ServerRootGet(an* s1)
+    public static CommsNet.Server ServerRootGet(ServerRoot* root)
     {
-        GCHandle handle = (GCHandle)new IntPtr(*(int*)s1);
+        GCHandle handle = (GCHandle)new IntPtr(*(int*)root);
         return (CommsNet.Server)handle.Target;
     }
 
     [SpecialName]
-    public static ao* HandlerRootConstruct(ao* s1)
+    public static HandlerRoot* HandlerRootConstruct(HandlerRoot* root)
     {
-        GCHandle handle = GCHandle.Alloc((object)null);
-        IntPtr i = (IntPtr)handle;
-        *(int*)s1 = i.ToInt32();
-        return s1;
+        GCHandle handle = GCHandle.Alloc(null);
+        *(int*)root = ((IntPtr)handle).ToInt32();
+        return root;
     }
 
-    public static void HandlerRootDestruct(ao* s1)
+    public static void HandlerRootDestruct(HandlerRoot* root)
     {
-        GCHandle handle = (GCHandle)new IntPtr(*(int*)s1);
+        GCHandle handle = (GCHandle)new IntPtr(*(int*)root);
         handle.Free();
-        *(int*)s1 = 0;
+        *(int*)root = 0;
     }
 
-    public static ao* HandlerRootAssign(ao* s1, CommsNet.ClientHandler handler)
+    public static HandlerRoot* HandlerRootAssign(HandlerRoot* root, CommsNet.ClientHandler handler)
     {
-        GCHandle handle = (GCHandle)new IntPtr(*(int*)s1);
-        handle.Target = (object)handler;
-        return s1;
+        GCHandle handle = (GCHandle)new IntPtr(*(int*)root);
+        handle.Target = handler;
+        return root;
     }
 
-    public static CommsNet.ClientHandler HandlerRootGet(ao* s1)
+    public static CommsNet.ClientHandler HandlerRootGet(HandlerRoot* root)
     {
-        GCHandle handle = (GCHandle)new IntPtr(*(int*)s1);
+        GCHandle handle = (GCHandle)new IntPtr(*(int*)root);
         return (CommsNet.ClientHandler)handle.Target;
     }
 
-    public static void AllocatorDeallocate(std.d* s1, sbyte* _Ptr, uint __unnamed001)
+    public static void AllocatorDeallocate(std.allocator* allocator, sbyte* _Ptr, uint _Count)
     {
-        delete((void*)_Ptr);
+        delete(_Ptr);
     }
 
-    public static uint VectorCapacity(std.am* s1)
+    public static uint VectorCapacity(std.vector* vector)
     {
-        uint first = (uint)(*(int*)((byte*)s1 + 4));
+        uint first = (uint)(*(int*)((byte*)vector + 4));
         int capacity;
         if (first == 0u)
         {
@@ -611,26 +607,26 @@ internal unsafe partial class Module
         }
         else
         {
-            capacity = *(int*)((byte*)s1 + 12) - (int)first;
+            capacity = *(int*)((byte*)vector + 12) - (int)first;
         }
         return (uint)capacity;
     }
 
-    public static std.am.const_iterator* VectorBegin(std.am* s1, std.am.const_iterator* result)
+    public static std.vector.const_iterator* VectorBegin(std.vector* vector, std.vector.const_iterator* result)
     {
-        *(int*)result = *(int*)((byte*)s1 + 4);
+        *(int*)result = *(int*)((byte*)vector + 4);
         return result;
     }
 
-    public static std.am.const_iterator* VectorEnd(std.am* s1, std.am.const_iterator* result)
+    public static std.vector.const_iterator* VectorEnd(std.vector* vector, std.vector.const_iterator* result)
     {
-        *(int*)result = *(int*)((byte*)s1 + 8);
+        *(int*)result = *(int*)((byte*)vector + 8);
         return result;
     }
 
-    public static uint VectorSize(std.am* s1)
+    public static uint VectorSize(std.vector* vector)
     {
-        uint first = (uint)(*(int*)((byte*)s1 + 4));
+        uint first = (uint)(*(int*)((byte*)vector + 4));
         int size;
         if (first == 0u)
         {
@@ -638,97 +634,97 @@ internal unsafe partial class Module
         }
         else
         {
-            size = *(int*)((byte*)s1 + 8) - (int)first;
+            size = *(int*)((byte*)vector + 8) - (int)first;
         }
         return (uint)size;
     }
 
-    public static void VectorTidy(std.am* s1)
+    public static void VectorTidy(std.vector* vector)
     {
-        uint first = (uint)(*(int*)((byte*)s1 + 4));
+        uint first = (uint)(*(int*)((byte*)vector + 4));
         if (first != 0u)
         {
             delete((void*)first);
         }
-        *(int*)((byte*)s1 + 4) = 0;
-        *(int*)((byte*)s1 + 8) = 0;
-        *(int*)((byte*)s1 + 12) = 0;
+        *(int*)((byte*)vector + 4) = 0;
+        *(int*)((byte*)vector + 8) = 0;
+        *(int*)((byte*)vector + 12) = 0;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    public static bool VectorBuy(std.am* s1, uint _Capacity)
+    public static bool VectorBuy(std.vector* vector, uint _Capacity)
     {
-        *(int*)((byte*)s1 + 4) = 0;
-        *(int*)((byte*)s1 + 8) = 0;
-        *(int*)((byte*)s1 + 12) = 0;
+        *(int*)((byte*)vector + 4) = 0;
+        *(int*)((byte*)vector + 8) = 0;
+        *(int*)((byte*)vector + 12) = 0;
         if (_Capacity == 0u)
         {
             return false;
         }
         if (uint.MaxValue < _Capacity)
         {
-            hf(s1);
+            VectorLengthError(vector);
         }
         int first = (int)@new(_Capacity);
-        *(int*)((byte*)s1 + 4) = first;
-        *(int*)((byte*)s1 + 8) = first;
-        *(int*)((byte*)s1 + 12) = first + (int)_Capacity;
+        *(int*)((byte*)vector + 4) = first;
+        *(int*)((byte*)vector + 8) = first;
+        *(int*)((byte*)vector + 12) = first + (int)_Capacity;
         return true;
     }
 
-    public static void VectorDestroy(std.am* s1, sbyte* _First, sbyte* _Last)
+    public static void VectorDestroy(std.vector* vector, sbyte* _First, sbyte* _Last)
     {
     }
 
-    public static void VectorClear(std.am* s1)
+    public static void VectorClear(std.vector* vector)
     {
-        uint first = (uint)(*(int*)((byte*)s1 + 4));
+        uint first = (uint)(*(int*)((byte*)vector + 4));
         if (first != 0u)
         {
             delete((void*)first);
         }
-        *(int*)((byte*)s1 + 4) = 0;
-        *(int*)((byte*)s1 + 8) = 0;
-        *(int*)((byte*)s1 + 12) = 0;
+        *(int*)((byte*)vector + 4) = 0;
+        *(int*)((byte*)vector + 8) = 0;
+        *(int*)((byte*)vector + 12) = 0;
     }
 
     [SpecialName]
-    public static std.ap* VectorValConstruct(std.ap* s1, std.d* _Al)
+    public static std._Vector_val* VectorValConstruct(std._Vector_val* val, std.allocator* _Al)
     {
-        return s1;
+        return val;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    public static bool SentryOk(std.n.sentry* s1)
+    public static bool SentryOk(std.ostream.sentry* sentry)
     {
-        return *((byte*)s1 + 4) != 0;
+        return *((byte*)sentry + 4) != 0;
     }
 
-    public static sbyte* AllocatorAllocate(std.d* s1, uint _Count)
+    public static sbyte* AllocatorAllocate(std.allocator* allocator, uint _Count)
     {
         return (sbyte*)@new(_Count);
     }
 
-    public static uint VectorMaxSize(std.am* s1)
+    public static uint VectorMaxSize(std.vector* vector)
     {
         return uint.MaxValue;
     }
 
     [SpecialName]
-    public static std.am.const_iterator* ConstIteratorConstruct(std.am.const_iterator* s1, sbyte* _Ptr)
+    public static std.vector.const_iterator* ConstIteratorConstruct(std.vector.const_iterator* iterator, sbyte* _Ptr)
     {
-        *(int*)s1 = (int)_Ptr;
-        return s1;
+        *(int*)iterator = (int)_Ptr;
+        return iterator;
     }
 
-    public static uint AllocatorMaxSize(std.d* s1)
+    public static uint AllocatorMaxSize(std.allocator* allocator)
     {
         return uint.MaxValue;
     }
 
-    public static sbyte* VectorUcopy(std.am* s1, std.am.const_iterator _First, std.am.const_iterator _Last, sbyte* _Ptr)
+    public static sbyte* VectorUcopy(std.vector* vector, std.vector.const_iterator _First, std.vector.const_iterator _Last, sbyte* _Ptr)
     {
-        return UninitializedCopy(_First, _Last, _Ptr, (std.d*)s1);
+        return UninitializedCopy(_First, _Last, _Ptr, (std.allocator*)vector);
     }
 
     public static sbyte* Copy(sbyte* _First, sbyte* _Last, sbyte* _Dest)
@@ -736,52 +732,52 @@ internal unsafe partial class Module
         return CopyOpt(_First, _Last, _Dest, default(std._Scalar_ptr_iterator_tag));
     }
 
-    public static sbyte* VectorUcopy(std.am* s1, sbyte* _First, sbyte* _Last, sbyte* _Ptr)
+    public static sbyte* VectorUcopy(std.vector* vector, sbyte* _First, sbyte* _Last, sbyte* _Ptr)
     {
-        return UninitCopyOpt(_First, _Last, _Ptr, (std.d*)s1, default(std._Scalar_ptr_iterator_tag));
+        return UninitCopyOpt(_First, _Last, _Ptr, (std.allocator*)vector, default(std._Scalar_ptr_iterator_tag));
     }
 
-    public static void DestroyRange(sbyte* _First, sbyte* _Last, std.d* _Al)
+    public static void DestroyRange(sbyte* _First, sbyte* _Last, std.allocator* _Al)
     {
     }
 
-    public static sbyte* Allocate(uint _Count, sbyte* __unnamed001)
+    public static sbyte* Allocate(uint _Count, sbyte* _Ptr)
     {
         return (sbyte*)@new(_Count);
     }
 
-    public static sbyte* UninitializedCopy(std.am.const_iterator _First, std.am.const_iterator _Last, sbyte* _Dest, std.d* _Al)
+    public static sbyte* UninitializedCopy(std.vector.const_iterator _First, std.vector.const_iterator _Last, sbyte* _Dest, std.allocator* _Al)
     {
-        return ie(_First, _Last, _Dest, _Al, default(std._Nonscalar_ptr_iterator_tag));
+        return UninitCopy(_First, _Last, _Dest, _Al, default(std._Nonscalar_ptr_iterator_tag));
     }
 
-    public static sbyte* CopyOpt(sbyte* _First, sbyte* _Last, sbyte* _Dest, std._Scalar_ptr_iterator_tag __unnamed003)
+    public static sbyte* CopyOpt(sbyte* _First, sbyte* _Last, sbyte* _Dest, std._Scalar_ptr_iterator_tag tag)
     {
         int _Count = (int)(_Last - _First);
-        return (sbyte*)memmove((void*)_Dest, (void*)_First, (uint)_Count) + _Count;
+        return (sbyte*)memmove(_Dest, _First, (uint)_Count) + _Count;
     }
 
-    public static sbyte* UninitializedCopy(sbyte* _First, sbyte* _Last, sbyte* _Dest, std.d* _Al)
+    public static sbyte* UninitializedCopy(sbyte* _First, sbyte* _Last, sbyte* _Dest, std.allocator* _Al)
     {
         return UninitCopyOpt(_First, _Last, _Dest, _Al, default(std._Scalar_ptr_iterator_tag));
     }
 
-    public static void DestroyRange(sbyte* _First, sbyte* _Last, std.d* _Al, std._Scalar_ptr_iterator_tag __unnamed003)
+    public static void DestroyRange(sbyte* _First, sbyte* _Last, std.allocator* _Al, std._Scalar_ptr_iterator_tag tag)
     {
     }
 
-    public static std._Nonscalar_ptr_iterator_tag PtrCategory(std.am.const_iterator* __unnamed000, sbyte** __unnamed001)
+    public static std._Nonscalar_ptr_iterator_tag PtrCategory(std.vector.const_iterator* _First, sbyte** _Dest)
     {
         return default(std._Nonscalar_ptr_iterator_tag);
     }
 
-    public static sbyte* UninitCopyOpt(sbyte* _First, sbyte* _Last, sbyte* _Dest, std.d* __unnamed003, std._Scalar_ptr_iterator_tag __unnamed004)
+    public static sbyte* UninitCopyOpt(sbyte* _First, sbyte* _Last, sbyte* _Dest, std.allocator* _Al, std._Scalar_ptr_iterator_tag tag)
     {
         uint _Count = (uint)(int)(_Last - _First);
-        return (sbyte*)memmove((void*)_Dest, (void*)_First, _Count) + (int)_Count;
+        return (sbyte*)memmove(_Dest, _First, _Count) + (int)_Count;
     }
 
-    public static void ConstructElement(std.d* s1, sbyte* _Ptr, sbyte* _Val)
+    public static void ConstructElement(std.allocator* allocator, sbyte* _Ptr, sbyte* _Val)
     {
         if (_Ptr != null)
         {
@@ -789,31 +785,31 @@ internal unsafe partial class Module
         }
     }
 
-    public static void DestroyElement(std.d* s1, sbyte* _Ptr)
+    public static void DestroyElement(std.allocator* allocator, sbyte* _Ptr)
     {
     }
 
-    public static sbyte* ConstIteratorDeref(std.am.const_iterator* s1)
+    public static sbyte* ConstIteratorDeref(std.vector.const_iterator* iterator)
     {
-        return (sbyte*)*(int*)s1;
+        return (sbyte*)*(int*)iterator;
     }
 
-    public static std.am.const_iterator* ConstIteratorIncrement(std.am.const_iterator* s1)
+    public static std.vector.const_iterator* ConstIteratorIncrement(std.vector.const_iterator* iterator)
     {
-        *(int*)s1 = *(int*)s1 + 1;
-        return s1;
-    }
-
-    [return: MarshalAs(UnmanagedType.U1)]
-    public static bool ConstIteratorNotEqual(std.am.const_iterator* s1, std.am.const_iterator* _Right)
-    {
-        return *(int*)s1 != *(int*)_Right;
+        *(int*)iterator = *(int*)iterator + 1;
+        return iterator;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    public static bool ConstIteratorEqual(std.am.const_iterator* s1, std.am.const_iterator* _Right)
+    public static bool ConstIteratorNotEqual(std.vector.const_iterator* iterator, std.vector.const_iterator* _Right)
     {
-        return *(int*)s1 == *(int*)_Right;
+        return *(int*)iterator != *(int*)_Right;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    public static bool ConstIteratorEqual(std.vector.const_iterator* iterator, std.vector.const_iterator* _Right)
+    {
+        return *(int*)iterator == *(int*)_Right;
     }
 
     public static void ConstructElement(sbyte* _Ptr, sbyte* _Val)

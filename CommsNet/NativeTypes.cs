@@ -9,35 +9,35 @@ using System.Runtime.InteropServices;
 
 namespace std
 {
-    public struct g { }
-    public struct w { }
-    public struct u { }
-    public struct ad { }
-    public struct ai { }
-    public struct aj { }
-    public struct ap { }
-    public struct d { }
-    public struct f { }
-    public struct j { }
-    public struct k { }
+    public struct @string { }
+    public struct wstreambuf { }
+    public struct streambuf { }
+    public struct wstring { }
+    public struct ios { }
+    public struct wios { }
+    public struct _Vector_val { }
+    public struct allocator { }
+    public struct wallocator { }
+    public struct ctype { }
+    public struct wctype { }
     public struct ios_base { }
     public struct logic_error { }
     public struct _Lockit { }
     public struct _Scalar_ptr_iterator_tag { }
     public struct _Nonscalar_ptr_iterator_tag { }
-    public struct am { public struct const_iterator { } }
+    public struct vector { public struct const_iterator { } }
     public struct locale { public struct facet { } public struct id { } }
-    public struct m { public struct sentry { } }
-    public struct n { public struct sentry { } }
-    public struct o { public struct sentry { } }
-    public struct p { public struct sentry { } }
+    public struct wostream { public struct sentry { } }
+    public struct ostream { public struct sentry { } }
+    public struct istream { public struct sentry { } }
+    public struct wistream { public struct sentry { } }
 }
 
 public struct exception { }
 public struct bad_cast { }
 public struct _s__ThrowInfo { }
-public struct an { }
-public struct ao { }
+public struct ServerRoot { }
+public struct HandlerRoot { }
 public struct CommsServer_t { public struct ClientHandler_t { } public struct ClientInfo_t { } }
 
 /// <summary>A message: a growable byte buffer and the position the next read starts at</summary>

@@ -41,8 +41,8 @@ namespace CommsNet
                     ((TcpListener)handle.Target).Stop();
                     handle.Free();
                 }
-                Module.ServerRootDestruct((an*)&m_Server->m_serverRoot);
-                Module.delete((void*)m_Server);
+                Module.ServerRootDestruct((ServerRoot*)&m_Server->m_serverRoot);
+                Module.delete(m_Server);
                 m_Server = null;
             }
         }
@@ -126,8 +126,8 @@ internal unsafe partial class Module
     public static ServerImpl_t* InitServerImpl(ServerImpl_t* server, CommsNet.Server managedServer)
     {
         server->m_listener = IntPtr.Zero;
-        ServerRootConstruct((an*)&server->m_serverRoot);
-        ServerRootAssign((an*)&server->m_serverRoot, managedServer);
+        ServerRootConstruct((ServerRoot*)&server->m_serverRoot);
+        ServerRootAssign((ServerRoot*)&server->m_serverRoot, managedServer);
         return server;
     }
 }

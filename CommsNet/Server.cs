@@ -35,7 +35,7 @@ namespace CommsNet
             {
                 if (!constructed)
                 {
-                    Module.delete((void*)memory);
+                    Module.delete(memory);
                 }
             }
             m_Server = server;

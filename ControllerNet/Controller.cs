@@ -276,7 +276,7 @@ internal unsafe partial class Module
     }
 
     /// <summary>Constructs a controller with its (not yet connected) client</summary>
-    public static Controller_t* gg(Controller_t* controller)
+    public static Controller_t* ControllerConstruct(Controller_t* controller)
     {
         controller->m_client = GCHandle.ToIntPtr(GCHandle.Alloc(new Client("Controller", eControllerVersion)));
         return controller;

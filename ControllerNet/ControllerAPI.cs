@@ -33,7 +33,7 @@ namespace ControllerNet
 
         unsafe public Controller()
         {
-            Controller_t* ptr = (Controller_t*)Module1.@new(8u);
+            Controller_t* ptr = (Controller_t*)Module.@new(8u);
             Controller_t* result;
 
             try
@@ -44,12 +44,12 @@ namespace ControllerNet
                 }
                 else
                 {
-                    result = Module1.nd(ptr);
+                    result = Module.ControllerConstruct(ptr);
                 }
             }
             catch
             {
-                Module1.delete((void*)ptr);
+                Module.delete(ptr);
                 throw;
             }
             this.m_Controller = result;

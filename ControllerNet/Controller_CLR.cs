@@ -28,7 +28,7 @@ namespace ControllerNet
             Controller_t* memory = (Controller_t*)Module.@new(8u);
             try
             {
-                m_Controller = memory != null ? Module.gg(memory) : null;
+                m_Controller = memory != null ? Module.ControllerConstruct(memory) : null;
             }
             catch
             {

@@ -7,9 +7,9 @@ namespace std
 	internal struct FixedBlock
 	{
 		[SpecialName]
-		public unsafe static void Assign(FixedBlock* s, FixedBlock* t)
+		public unsafe static void Assign(FixedBlock* destination, FixedBlock* source)
 		{
-			Module1.lv(s, t);
+			Module.FixedBlockAssign(destination, source);
 		}
 	}
 }

@@ -7,9 +7,9 @@ namespace std
 	internal struct FixedBuffer
 	{
 		[SpecialName]
-		public unsafe static void Assign(FixedBuffer* s, FixedBuffer* t)
+		public unsafe static void Assign(FixedBuffer* destination, FixedBuffer* source)
 		{
-			Module1.lu(s, t);
+			Module.FixedBufferAssign(destination, source);
 		}
 	}
 }
