@@ -750,7 +750,7 @@ namespace ServerAdmin
 				foreach (RobotInformation robot in remainingRobots)
 				{
 					// Now all robots are eliminated (hopefully!)
-					m_robotInformation.RemoveRemoveAssociation(robot.ID);
+					m_robotInformation.RemoveAssociation(robot.ID);
 				}
 
 				// Award points for this round
@@ -858,7 +858,7 @@ namespace ServerAdmin
 									robot.GetInformationForRound(m_currentRound).Placing = m_robotInformation.GetNumAssociatedRobots();
 								}
 							}
-							m_robotInformation.RemoveRemoveAssociation(lifetimeEvent.RobotID);
+							m_robotInformation.RemoveAssociation(lifetimeEvent.RobotID);
 							robotInformationChanged = true;
 							break;
 						default:

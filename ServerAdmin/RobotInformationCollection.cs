@@ -48,7 +48,7 @@ namespace ServerAdmin {
             }
         }
 
-        public void RemoveRemoveAssociation(int ID) {
+        public void RemoveAssociation(int ID) {
             foreach (RobotInformation robot in m_robots) {
                 if (robot.ID == ID) {
                     robot.ID = -1;

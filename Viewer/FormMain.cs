@@ -119,9 +119,9 @@ namespace Viewer
 					m_client.Connect( form.GetHostName(), form.GetPort() );
 					LogMessage( "Connected to '" + form.GetHostName() + "' on port " + form.GetPort() );
 					m_client.Authenticate( form.GetPassword() );
-					double centreX, centreY;
-					m_client.GetStaticSimulationState( out centreX, out centreY );
-					m_simulation = m_displayFactory.CreateSimulation( userControlDisplay, centreX, centreY );
+					double playingFieldWidth, playingFieldHeight;
+					m_client.GetStaticSimulationState( out playingFieldWidth, out playingFieldHeight );
+					m_simulation = m_displayFactory.CreateSimulation( userControlDisplay, playingFieldWidth, playingFieldHeight );
 					timerFetchData.Enabled = true;
 				}
 				catch ( System.Exception ex )

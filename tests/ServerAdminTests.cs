@@ -21,7 +21,7 @@ namespace Tests
             Assert.Equal("Duplicate name and owner", collection.GetRobotByID(2).Notes);
 
             RobotInformation first = collection.GetRobotByID(1);
-            collection.RemoveRemoveAssociation(1);
+            collection.RemoveAssociation(1);
             Assert.Equal(1, collection.GetNumAssociatedRobots());
             collection.AddOrUpdateRobot(3, "Alpha", "Xavier");
             Assert.Equal(2, collection.Robots.Count);
