@@ -82,7 +82,7 @@ namespace CooperativeRobotsNet
                     Controller controller = new Controller();
 
                     // Connect to the server - this starts a connection to the remote server
-                    controller.Connect(m_serverName, 9386);
+                    controller.Connect(m_serverName, Controller.DEFAULT_PORT);
 
                     // Get the playing field limits
                     double maxX = 75;
@@ -251,7 +251,7 @@ namespace CooperativeRobotsNet
                     Controller controller = new Controller();
 
                     // Connect to the server - this starts a connection to the remote server
-                    controller.Connect(m_serverName, 9386);
+                    controller.Connect(m_serverName, Controller.DEFAULT_PORT);
 
                     // Get the playing field limits
                     double maxX = 75;

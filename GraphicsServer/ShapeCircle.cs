@@ -44,12 +44,12 @@ namespace GraphicsServer
 			// The bounding box is offset plus (centre minus radius) times scale, with side 2 times
 			// radius times scale; centre (10, 20), radius 5, scale 4 and offset (0, 0) give a 40
 			// by 40 box at (20, 60), and sweeping 0 to 360 degrees draws the full circle.
-			using ( Pen pen = new Pen( m_colour, (float)m_lineWidth ) )
+			using ( Pen pen = new Pen( m_colour, m_lineWidth ) )
 			{
 				i_g.DrawArc(
 					pen,
-					(int)i_renderOffset.X + (int)( ( m_positionX - m_radius ) * i_renderScale ),
-					(int)i_renderOffset.Y + (int)( ( m_positionY - m_radius ) * i_renderScale ),
+					i_renderOffset.X + (int)( ( m_positionX - m_radius ) * i_renderScale ),
+					i_renderOffset.Y + (int)( ( m_positionY - m_radius ) * i_renderScale ),
 					(int)( 2.0 * m_radius * i_renderScale ),
 					(int)( 2.0 * m_radius * i_renderScale ),
 					0,

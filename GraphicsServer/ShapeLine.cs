@@ -46,14 +46,14 @@ namespace GraphicsServer
 			// Each end maps to offset plus world coordinate times scale, truncated to whole
 			// pixels; (1, 2) to (3, 4) at scale 4 with offset (10, 10) draws from (14, 18) to (22,
 			// 26). The pen width is in pixels and does not change with zoom.
-			using ( Pen pen = new Pen( m_colour, (float)m_lineWidth ) )
+			using ( Pen pen = new Pen( m_colour, m_lineWidth ) )
 			{
 				i_g.DrawLine(
 					pen,
-					(int)i_renderOffset.X + (int)( m_startX * i_renderScale ),
-					(int)i_renderOffset.Y + (int)( m_startY * i_renderScale ) ,
-					(int)i_renderOffset.X + (int)( m_endX * i_renderScale ),
-					(int)i_renderOffset.Y + (int)( m_endY * i_renderScale ) );
+					i_renderOffset.X + (int)( m_startX * i_renderScale ),
+					i_renderOffset.Y + (int)( m_startY * i_renderScale ) ,
+					i_renderOffset.X + (int)( m_endX * i_renderScale ),
+					i_renderOffset.Y + (int)( m_endY * i_renderScale ) );
 			}
 		}
 

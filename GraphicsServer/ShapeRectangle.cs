@@ -66,7 +66,7 @@ namespace GraphicsServer
 			// With orientation 0, width 4, height 2, scale 4 and centre (100, 100), the corners
 			// are (108, 104), (92, 104), (92, 96) and (108, 96); DrawPolygon closes the outline
 			// from the last corner back to the first.
-			using ( Pen pen = new Pen( m_colour, (float)m_lineWidth ) )
+			using ( Pen pen = new Pen( m_colour, m_lineWidth ) )
 			{
 				i_g.DrawPolygon(
 					pen,

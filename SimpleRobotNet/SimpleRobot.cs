@@ -51,7 +51,7 @@ namespace SimpleRobotNet
 				////////////////////////////////////
 				//Parse command-line arguments
 				hostname    = "localhost";
-				useGraphics = false;;
+				useGraphics = false;
 
 				if( args.Length %2 != 0 )
 					throw new Exception( "Expected an even number of arguments" );
@@ -93,7 +93,7 @@ namespace SimpleRobotNet
 
 				controller.SetName( "Simple Robot C#" );
 				controller.SetOwner( "Jordan" );
-				controller.SetColour( ( byte )0, ( byte )0, ( byte )255 );
+				controller.SetColour( 0, 0, 255 );
 				
 				System.Console.WriteLine( "Robot has ${0} to spend on equipment", controller.GetMoney() );
 				controller.PurchaseEngine( 3.0, 75.0 );

@@ -268,10 +268,10 @@ namespace Viewer
 			request.AddString(password);
 
 			Message response = SendMessage((int)ViewerMessageIDs_e.eAuthenticate, request);
-			string test = response.GetString();
-			if(test != string.Empty)
+			string error = response.GetString();
+			if(error != string.Empty)
 			{
-				throw new Exception(test);
+				throw new Exception(error);
 			}
 		}
 
@@ -364,8 +364,7 @@ namespace Viewer
 			{
 				m_name = response.GetString();
 				m_owner = response.GetString();
-				uint colour = unchecked((uint)(response.GetInt() | unchecked((int)0xFF000000)));
-				m_colour = Color.FromArgb(unchecked((int)colour));
+				m_colour = Color.FromArgb(response.GetInt() | unchecked((int)0xFF000000));
 				m_sensorRange = response.GetDouble();
 				m_sensorBeamWidth = response.GetDouble();
 				m_batteryCapacity = response.GetDouble();

@@ -136,13 +136,13 @@ namespace ViewerDisplay3D
 			}
 
 			// End caps
-			indices[120] = (ushort)38; indices[121] = (ushort)37; indices[122] = (ushort)36;
-			indices[123] = (ushort)40; indices[124] = (ushort)39; indices[125] = (ushort)38;
-			indices[126] = (ushort)42; indices[127] = (ushort)41; indices[128] = (ushort)40;
+			indices[120] = 38; indices[121] = 37; indices[122] = 36;
+			indices[123] = 40; indices[124] = 39; indices[125] = 38;
+			indices[126] = 42; indices[127] = 41; indices[128] = 40;
 
-			indices[129] = (ushort)36; indices[130] = (ushort)43; indices[131] = (ushort)42;
-			indices[132] = (ushort)38; indices[133] = (ushort)36; indices[134] = (ushort)40;
-			indices[135] = (ushort)40; indices[136] = (ushort)36; indices[137] = (ushort)42;
+			indices[129] = 36; indices[130] = 43; indices[131] = 42;
+			indices[132] = 38; indices[133] = 36; indices[134] = 40;
+			indices[135] = 40; indices[136] = 36; indices[137] = 42;
 		}
 
 		/// <summary>
