@@ -31,7 +31,7 @@ namespace CommsNet
             m_Message = message;
         }
 
-        public void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        public void Dispose(bool disposing)
         {
             if (m_Message != null)
             {

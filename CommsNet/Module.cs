@@ -436,31 +436,26 @@ internal unsafe partial class Module
         return (CommsServer_t.ClientHandler_t*)result;
     }
 
-    [SpecialName]
     public static std.allocator* AllocatorCopy(std.allocator* allocator, std.allocator* source)
     {
         return allocator;
     }
 
-    [SpecialName]
     public static std.wallocator* AllocatorCopy(std.wallocator* allocator, std.wallocator* source)
     {
         return allocator;
     }
 
-    [return: MarshalAs(UnmanagedType.U1)]
     public static bool SentryOk(std.wostream.sentry* sentry)
     {
         return *((byte*)sentry + 4) != 0;
     }
 
-    [return: MarshalAs(UnmanagedType.U1)]
     public static bool SentryOk(std.istream.sentry* sentry)
     {
         return *((byte*)sentry + 4) != 0;
     }
 
-    [return: MarshalAs(UnmanagedType.U1)]
     public static bool SentryOk(std.wistream.sentry* sentry)
     {
         return *((byte*)sentry + 4) != 0;
@@ -536,7 +531,6 @@ internal unsafe partial class Module
         return vector;
     }
 
-    [SpecialName]
     public static ServerRoot* ServerRootConstruct(ServerRoot* root)
     {
         GCHandle handle = GCHandle.Alloc(null);
@@ -564,7 +558,6 @@ internal unsafe partial class Module
         return (CommsNet.Server)handle.Target;
     }
 
-    [SpecialName]
     public static HandlerRoot* HandlerRootConstruct(HandlerRoot* root)
     {
         GCHandle handle = GCHandle.Alloc(null);
@@ -651,7 +644,6 @@ internal unsafe partial class Module
         *(int*)((byte*)vector + 12) = 0;
     }
 
-    [return: MarshalAs(UnmanagedType.U1)]
     public static bool VectorBuy(std.vector* vector, uint _Capacity)
     {
         *(int*)((byte*)vector + 4) = 0;
@@ -688,13 +680,11 @@ internal unsafe partial class Module
         *(int*)((byte*)vector + 12) = 0;
     }
 
-    [SpecialName]
     public static std._Vector_val* VectorValConstruct(std._Vector_val* val, std.allocator* _Al)
     {
         return val;
     }
 
-    [return: MarshalAs(UnmanagedType.U1)]
     public static bool SentryOk(std.ostream.sentry* sentry)
     {
         return *((byte*)sentry + 4) != 0;
@@ -710,7 +700,6 @@ internal unsafe partial class Module
         return uint.MaxValue;
     }
 
-    [SpecialName]
     public static std.vector.const_iterator* ConstIteratorConstruct(std.vector.const_iterator* iterator, sbyte* _Ptr)
     {
         *(int*)iterator = (int)_Ptr;
@@ -800,13 +789,11 @@ internal unsafe partial class Module
         return iterator;
     }
 
-    [return: MarshalAs(UnmanagedType.U1)]
     public static bool ConstIteratorNotEqual(std.vector.const_iterator* iterator, std.vector.const_iterator* _Right)
     {
         return *(int*)iterator != *(int*)_Right;
     }
 
-    [return: MarshalAs(UnmanagedType.U1)]
     public static bool ConstIteratorEqual(std.vector.const_iterator* iterator, std.vector.const_iterator* _Right)
     {
         return *(int*)iterator == *(int*)_Right;
